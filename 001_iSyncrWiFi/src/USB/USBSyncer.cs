@@ -1,0 +1,9 @@
+using n_iSyncrLib;
+using iTunesLib;
+using System.Windows.Forms;
+
+
+
+namespace iSyncrWiFi.USB
+{
+}

@@ -1,0 +1,5 @@
+using n_iSyncrLib;
+
+namespace iSyncrWiFi
+{
+}

@@ -1,0 +1,6 @@
+using System.Net.Sockets;
+using n_iSyncrLib;
+
+namespace iSyncrWiFi
+{
+}

@@ -1,0 +1,6 @@
+using n_iSyncrLib;
+
+
+namespace iSyncrWiFi
+{
+}
