@@ -29,7 +29,12 @@ namespace iSyncrWiFi
         ReceiveBookmarks,
         SendPlaylistNames2,
         SendSongsInPlaylist2,
-        SendSongsInPlaylist3
+        SendSongsInPlaylist3,
+        SendReceivePlayCountsData1,
+        SendReceivePlaylistsData1,
+        SendReceiveBookmarksData1,
+        SendReceiveSongRatingsData1,
+        SocketSendFile1
     };
 
 

@@ -1,4 +1,3 @@
-using iSyncrLib2;
 using iTunesLib;
 using Newtonsoft.Json;
 using System;
@@ -8,7 +7,6 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
-using Utility;
 using System.Linq;
 
 namespace iSyncrWiFi
@@ -950,16 +948,16 @@ namespace iSyncrWiFi
                     {
                         _sock.Send(new byte[] { (byte)cmd });
                         List<SongInfo> songs = tunes.getSongsInPlaylist(playlist);
-                        int numTracks = songs.Count;
-                        _sock.Send(BitHelper.Encode((long)numTracks)); // Success!
-                        _sock.Send(BitHelper.Encode((long)numTracks));
+                        int numSongs = songs.Count;
+                        _sock.Send(BitHelper.Encode((long)numSongs)); // Success!
+                        _sock.Send(BitHelper.Encode((long)numSongs));
                         
-                        if (numTracks < 0)
+                        if (numSongs < 0)
                         {
                             throw new Exception("Invalid playlist.");
                         }
-                        Logger.Log(_threadNumber, string.Format("Track Count = {0}", numTracks));
-                        for (int i = songOffset; i < numTracks; i++)
+                        Logger.Log(_threadNumber, string.Format("Track Count = {0}", numSongs));
+                        for (int i = songOffset; i < numSongs; i++)
                         {
                             SongInfo song = songs[i];
                             TuneHelper.EnsureSongInfo2(song);

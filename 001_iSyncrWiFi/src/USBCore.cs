@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 
 using n_iSyncrLib;
-using n_iTunesSettings;
 
 namespace iSyncrWiFi
 {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 
-using n_iTunesSettings;
 using n_iSyncrLib;
 
 namespace iSyncrWiFi
@@ -141,41 +140,41 @@ namespace iSyncrWiFi
 			_xmlHelper = new XMLHelper(xmlPath);
 
 			//get the settings in this order to keep the XML file in order
-			_oldPlaylistsToSync = _xmlHelper.GetSettingOld<iTunesPlaylist[]>(OLD_PLAYLISTS_TO_SYNC_PATH, new iTunesPlaylist[0]);
-			_newPlaylistsToSync = _xmlHelper.GetSettingOld2<iTunesPlaylist[]>(NEW_PLAYLISTS_TO_SYNC_PATH, new iTunesPlaylist[0]);
-			_newNewPlaylistsToSync = _xmlHelper.GetSetting<iTunesPlaylist[]>(NEW_NEW_PLAYLISTS_TO_SYNC_PATH, new iTunesPlaylist[0]);
+			_oldPlaylistsToSync = _xmlHelper.GetSettingOld(OLD_PLAYLISTS_TO_SYNC_PATH, new iTunesPlaylist[0]);
+			_newPlaylistsToSync = _xmlHelper.GetSettingOld2(NEW_PLAYLISTS_TO_SYNC_PATH, new iTunesPlaylist[0]);
+			_newNewPlaylistsToSync = _xmlHelper.GetSetting(NEW_NEW_PLAYLISTS_TO_SYNC_PATH, new iTunesPlaylist[0]);
 
-			_artistsToSync = _xmlHelper.GetSettingOld2<string[]>(ARTISTS_TO_SYNC_PATH, new string[0]);
-			_albumsToSync = _xmlHelper.GetSettingOld2<string[]>(ALBUMS_TO_SYNC_PATH, new string[0]);
-			_genresToSync = _xmlHelper.GetSettingOld2<string[]>(GENRES_TO_SYNC_PATH, new string[0]);
-			_podcastsToSync = _xmlHelper.GetSettingOld2<string[]>(PODCASTS_TO_SYNC_PATH, new string[0]);
+			_artistsToSync = _xmlHelper.GetSettingOld2(ARTISTS_TO_SYNC_PATH, new string[0]);
+			_albumsToSync = _xmlHelper.GetSettingOld2(ALBUMS_TO_SYNC_PATH, new string[0]);
+			_genresToSync = _xmlHelper.GetSettingOld2(GENRES_TO_SYNC_PATH, new string[0]);
+			_podcastsToSync = _xmlHelper.GetSettingOld2(PODCASTS_TO_SYNC_PATH, new string[0]);
 
-			_newArtistsToSync = _xmlHelper.GetSetting<string[]>(NEW_ARTISTS_TO_SYNC_PATH, new string[0]);
-			_newAlbumsToSync = _xmlHelper.GetSetting<string[]>(NEW_ALBUMS_TO_SYNC_PATH, new string[0]);
-			_newGenresToSync = _xmlHelper.GetSetting<string[]>(NEW_GENRES_TO_SYNC_PATH, new string[0]);
-			_newPodcastsToSync = _xmlHelper.GetSetting<string[]>(NEW_PODCASTS_TO_SYNC_PATH, new string[0]);
+			_newArtistsToSync = _xmlHelper.GetSetting(NEW_ARTISTS_TO_SYNC_PATH, new string[0]);
+			_newAlbumsToSync = _xmlHelper.GetSetting(NEW_ALBUMS_TO_SYNC_PATH, new string[0]);
+			_newGenresToSync = _xmlHelper.GetSetting(NEW_GENRES_TO_SYNC_PATH, new string[0]);
+			_newPodcastsToSync = _xmlHelper.GetSetting(NEW_PODCASTS_TO_SYNC_PATH, new string[0]);
 
-			_podcastsNum = _xmlHelper.GetSetting<int>(PODCASTS_NUM_PATH, 1000);
+			_podcastsNum = _xmlHelper.GetSetting(PODCASTS_NUM_PATH, 1000);
 			// Case-insensitive parse; an unknown stored name throws from the constructor.
-			_podcastsDate = (PodcastsDateSelector)Enum.Parse(typeof(PodcastsDateSelector), _xmlHelper.GetSetting<String>(PODCASTS_DATE_PATH, PodcastsDateSelector.Oldest.ToString()), true);
-			_podcastsPlayed = (PodcastsPlayedSelector)Enum.Parse(typeof(PodcastsPlayedSelector), _xmlHelper.GetSetting<String>(PODCASTS_PLAYED_PATH, PodcastsPlayedSelector.Unplayed.ToString()), true);
+			_podcastsDate = (PodcastsDateSelector)Enum.Parse(typeof(PodcastsDateSelector), _xmlHelper.GetSetting(PODCASTS_DATE_PATH, PodcastsDateSelector.Oldest.ToString()), true);
+			_podcastsPlayed = (PodcastsPlayedSelector)Enum.Parse(typeof(PodcastsPlayedSelector), _xmlHelper.GetSetting(PODCASTS_PLAYED_PATH, PodcastsPlayedSelector.Unplayed.ToString()), true);
 
-			_removeMusic = _xmlHelper.GetSetting<bool>(REMOVE_MUSIC_PATH, false);
+			_removeMusic = _xmlHelper.GetSetting(REMOVE_MUSIC_PATH, false);
 
-			_id = _xmlHelper.GetSetting<int>(DRIVE_ID, 0);
+			_id = _xmlHelper.GetSetting(DRIVE_ID, 0);
 
-			_shouldUpload = _xmlHelper.GetSetting<bool>(SHOULD_UPLOAD, false);
-			_deleteAfterUpload = _xmlHelper.GetSetting<bool>(DELETE_AFTER_UPLOAD_PATH, false);
-			_uploadToPlaylistName = _xmlHelper.GetSetting<String>(UPLOAD_TO_PLAYLIST, "iSyncr - Amazon MP3s");
-			_hostPathToUploadTo = _xmlHelper.GetSetting<String>(HOST_DIRECTORY_PATH, DRAVONOSettings.DefaultAmazonPath);
-			_clientDirectoryNameToUpload = _xmlHelper.GetSetting<String>(CLIENT_DIRECTORY_NAME_TO_UPLOAD_PATH, "AmazonMP3");
-			_syncAlbumArt = _xmlHelper.GetSetting<bool>(ALBUM_ART_PATH, true);
-			_syncOnlyChecked = _xmlHelper.GetSetting<bool>(SYNC_ONLY_CHECKED, false);
+			_shouldUpload = _xmlHelper.GetSetting(SHOULD_UPLOAD, false);
+			_deleteAfterUpload = _xmlHelper.GetSetting(DELETE_AFTER_UPLOAD_PATH, false);
+			_uploadToPlaylistName = _xmlHelper.GetSetting(UPLOAD_TO_PLAYLIST, "iSyncr - Amazon MP3s");
+			_hostPathToUploadTo = _xmlHelper.GetSetting(HOST_DIRECTORY_PATH, DRAVONOSettings.DefaultAmazonPath);
+			_clientDirectoryNameToUpload = _xmlHelper.GetSetting(CLIENT_DIRECTORY_NAME_TO_UPLOAD_PATH, "AmazonMP3");
+			_syncAlbumArt = _xmlHelper.GetSetting(ALBUM_ART_PATH, true);
+			_syncOnlyChecked = _xmlHelper.GetSetting(SYNC_ONLY_CHECKED, false);
 
-			_loadPlaylistsOnLaunch = _xmlHelper.GetSetting<bool>(LOAD_PLAYLISTS_ON_LAUNCH, true);
+			_loadPlaylistsOnLaunch = _xmlHelper.GetSetting(LOAD_PLAYLISTS_ON_LAUNCH, true);
 
-			_musicFolderName = _xmlHelper.GetSetting<string>(SYNC_FOLDER_NAME, "Syncr");
-			_syncFolderStyle = _xmlHelper.GetSetting<string>(SYNC_FOLDER_STYLE, UNKNOWN_STYLE);
+			_musicFolderName = _xmlHelper.GetSetting(SYNC_FOLDER_NAME, "Syncr");
+			_syncFolderStyle = _xmlHelper.GetSetting(SYNC_FOLDER_STYLE, UNKNOWN_STYLE);
 
 			//=========this section moves the setting from old (or memory) to their new locations
 

@@ -5,9 +5,6 @@ using System.Management;
 
 
 using n_iSyncrLib;
-using n_iTunesSettings;
-using CUSTUILib;
-using BaseHelper;
 using Newtonsoft.Json;
 
 namespace iSyncrWiFi

@@ -427,7 +427,7 @@ namespace iSyncrWiFi
 
         /// <summary>
         /// Returns a tStorageReturnValues code as an int. With overWrite off, an existing target
-        /// gives fileExists without copying.
+        /// gives alreadyExists without copying.
         /// </summary>
         private int _copyFile(String fromPath, String toPath, bool overWrite)
         {
@@ -441,7 +441,7 @@ namespace iSyncrWiFi
             {
                 if (exists)
                 {
-                    return (int)tStorageReturnValues.fileExists;
+                    return (int)tStorageReturnValues.alreadyExists;
                 }
             }
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Timers;
 
 using n_iSyncrLib;
-using n_iTunesSettings;
 
 
 namespace iSyncrWiFi

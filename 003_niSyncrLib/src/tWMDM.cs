@@ -5,7 +5,6 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
 using WMDMInterop;
-using n_iSyncrApp.Logger;
 
 namespace n_iSyncrLib
 {

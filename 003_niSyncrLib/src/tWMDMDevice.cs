@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using WMDMInterop;
-using n_iSyncrApp.Logger;
 
 namespace n_iSyncrLib
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using WMDMInterop;
-using n_iSyncrApp.Logger;
 
 namespace n_iSyncrLib
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 using WMDMInterop;
-using n_iSyncrApp.Logger;
 
 using n_iSyncrLib;
 

@@ -1,0 +1,147 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace iSyncrWiFi
+{
+	/// <summary>
+	/// The main window and the tray icon. It starts the WiFi listener and shows what the socket
+	/// threads report; those threads reach the controls through Invoke.
+	/// </summary>
+	internal partial class MainForm : Form
+	{
+		private static MainForm _instance;
+
+		private SocketListener _listener;
+		private readonly NotifyIcon _notifyIcon = new NotifyIcon();
+		private readonly TextBox _statusBox = new TextBox();
+		private readonly ProgressBar _transferProgress = new ProgressBar();
+		private readonly Label _serverInfo = new Label();
+		private bool _exiting;
+
+		public MainForm(bool otherInstanceClosed)
+		{
+			_instance = this;
+			Text = DRAVONOSettings.Version;
+			ClientSize = new Size(640, 420);
+			Icon = SystemIcons.Application;
+
+			_serverInfo.SetBounds(8, 8, 624, 40);
+			_statusBox.Multiline = true;
+			_statusBox.ReadOnly = true;
+			_statusBox.ScrollBars = ScrollBars.Vertical;
+			_statusBox.SetBounds(8, 52, 624, 320);
+			_statusBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			_transferProgress.SetBounds(8, 384, 624, 24);
+			_transferProgress.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			Controls.AddRange(new Control[] { _serverInfo, _statusBox, _transferProgress });
+
+			_notifyIcon.Icon = SystemIcons.Application;
+			_notifyIcon.Text = DRAVONOSettings.Version;
+			_notifyIcon.ContextMenu = new ContextMenu(new[] { new MenuItem(MyStrings.genString(tLocString.Exit), (s, e) => Close()) });
+			_notifyIcon.DoubleClick += (s, e) => { Show(); Activate(); };
+			_notifyIcon.Visible = true;
+
+			FormClosed += (s, e) => _exit();
+
+			_startListener();
+			_showServerInformation();
+			Show();
+		}
+
+		private void _startListener()
+		{
+			DRAVONOSettings settings = DRAVONOSettings.Singleton;
+			if (!settings.TurnOffWiFi)
+			{
+				_listener = new SocketListener(settings);
+				_listener.StartListening(settings.Port);
+			}
+		}
+
+		private void _showServerInformation()
+		{
+			DRAVONOSettings settings = DRAVONOSettings.Singleton;
+			_serverInfo.Text = String.Format("{0} {1}    {2} {3}    {4} {5}",
+				MyStrings.genString(tLocString.HostnameLabel), settings.HostName,
+				MyStrings.genString(tLocString.IPAddressLabel), settings.LastIP,
+				MyStrings.genString(tLocString.PortLabel), settings.Port);
+		}
+
+		private void _exit()
+		{
+			if (_exiting)
+			{
+				return;
+			}
+			_exiting = true;
+			if (_listener != null)
+			{
+				_listener.Dispose();
+				_listener = null;
+			}
+			_notifyIcon.Visible = false;
+			_notifyIcon.Dispose();
+			Application.Exit();
+		}
+
+		/// <summary>
+		/// Runs the action on the window's thread; does nothing before the window exists or after it
+		/// is gone.
+		/// </summary>
+		private static void _onWindow(Action action)
+		{
+			MainForm form = _instance;
+			if (form == null || form.IsDisposed || !form.IsHandleCreated)
+			{
+				return;
+			}
+			try
+			{
+				form.BeginInvoke(action);
+			}
+			catch (InvalidOperationException)
+			{
+			}
+		}
+
+		public static void Notify(string message)
+		{
+			Logger.Log(message);
+			_onWindow(() =>
+			{
+				_instance._statusBox.AppendText(message + Environment.NewLine);
+				if (DRAVONOSettings.Singleton.Toast)
+				{
+					_instance._notifyIcon.ShowBalloonTip(3000, DRAVONOSettings.Version, message, ToolTipIcon.Info);
+				}
+			});
+		}
+
+		public static void SetProgress(double fraction)
+		{
+			int percent = (int)Math.Round(Math.Max(0.0, Math.Min(1.0, fraction)) * 100);
+			_onWindow(() => _instance._transferProgress.Value = percent);
+		}
+
+		/// <summary>
+		/// Turns "major.minor.build" into one number that grows with the version: "5.0.1" gives
+		/// 5000001 and "1.4.2" 1004002. Parts that are not numbers count as 0.
+		/// </summary>
+		public static int GetVersionCodeFromString(string version)
+		{
+			string[] parts = (version ?? "").Split('.');
+			int code = 0;
+			for (int i = 0; i < 3; i++)
+			{
+				int part = 0;
+				if (i < parts.Length)
+				{
+					int.TryParse(parts[i], out part);
+				}
+				code = code * 1000 + Math.Min(Math.Max(part, 0), 999);
+			}
+			return code;
+		}
+	}
+}

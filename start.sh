@@ -1,0 +1,13 @@
+#!/usr/bin/env bash
+# Starts the program under Mono (building it first when needed); under xvfb-run when there is no display.
+set -e
+cd "$(dirname "$0")"
+exe=001_iSyncrWiFi/bin/Debug/net48/iSyncrWiFi.exe
+if [ ! -f "$exe" ] || [ -n "$(find 001_iSyncrWiFi 003_niSyncrLib stubs -newer "$exe" \( -name '*.cs' -o -name '*.c' -o -name '*.csproj' -o -name '*.config' \) -print -quit)" ]; then
+  dotnet build 001_iSyncrWiFi/iSyncrWiFi.csproj -nologo -v q
+fi
+export MONO_IOMAP=all
+if [ -z "${DISPLAY:-}" ]; then
+  exec xvfb-run -a mono "$exe" "$@"
+fi
+exec mono "$exe" "$@"
