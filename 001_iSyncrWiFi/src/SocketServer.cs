@@ -1386,7 +1386,7 @@ namespace iSyncrWiFi
                     string directory = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\DRAVONO Studio";
                     Directory.CreateDirectory(directory);
                     string tmpFilePath = directory + "\\amazonTmp.mp3";
-                    if (_amazonTmpFileSongInfo != null && si.Equals(_amazonTmpFileSongInfo))
+                    if (_amazonTmpFileSongInfo != null && new SongInfoComparar().Equals(si, _amazonTmpFileSongInfo))
                     {
                         if (new FileInfo(tmpFilePath).Exists)
                         {

@@ -427,6 +427,7 @@ namespace iSyncrWiFi
             // lookups take.
             HighID = (int)((pid >> 32) & 0x00000000FFFFFFFF);
             LowID = (int)(pid & 0x00000000FFFFFFFF);
+            ID = pid;
 
             FilePath = String.Format("{0} - {1} - {2}.{3}", Artist, Album, Name, FileType);
         }

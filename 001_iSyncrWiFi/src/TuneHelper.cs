@@ -281,7 +281,7 @@ namespace iSyncrWiFi
 
 		private void _Release2()
 		{
-			if (_iTunes != null)
+			if (_iTunes != null && Marshal.IsComObject(_iTunes))
                 Marshal.ReleaseComObject(_iTunes);
 
 			_mainLibrary = null;
@@ -1626,6 +1626,8 @@ namespace iSyncrWiFi
 						}
 						finally
 						{
+							// A written bookmark counts as a change also when no UI is attached.
+							anAbnormalityOccurred |= !updateFailed;
                             if (ui != null)
                             {
                                 if (updateFailed)

@@ -441,6 +441,8 @@ namespace iSyncrWiFi
                         _readToNextText(reader);
                         playlistMembers.Add(long.Parse(reader.Value));
                         _readToEndOfElement(reader);
+                        // On to the member's </dict>, so the loop goes on with the next member.
+                        _readToEndOfElement(reader);
                     }
                     else
                     {

@@ -33,7 +33,7 @@ namespace iTunesLib
             {
                 throw new COMException("The media player could not be started: no library at " + _path, ServerExecFailure);
             }
-            var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Parse, XmlResolver = null };
+            var settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Parse, XmlResolver = null, IgnoreWhitespace = true };
             using (var reader = XmlReader.Create(_path, settings))
             {
                 _doc = XDocument.Load(reader);
@@ -118,7 +118,11 @@ namespace iTunesLib
             int id = NextID();
             var dict = new PDict(new XElement("dict"));
             dict.Set("Track ID", new XElement("integer", id));
-            dict.SetString("Name", Path.GetFileNameWithoutExtension(filePath));
+            // Name, artist and album from the file's ID3v1 tag, as the player reads a file's tags.
+            string[] tag = ReadTag(filePath);
+            dict.SetString("Name", tag[0] ?? Path.GetFileNameWithoutExtension(filePath));
+            if (tag[1] != null) dict.SetString("Artist", tag[1]);
+            if (tag[2] != null) dict.SetString("Album", tag[2]);
             dict.SetString("Kind", Path.GetExtension(filePath).ToLowerInvariant() == ".m4a" ? "AAC audio file" : "MPEG audio file");
             dict.Set("Size", new XElement("integer", new FileInfo(filePath).Length));
             dict.SetDate("Date Added", DateTime.UtcNow);
@@ -127,6 +131,26 @@ namespace iTunesLib
             dict.SetString("Location", url);
             _tracks.Set(id.ToString(CultureInfo.InvariantCulture), dict.Element);
             return dict;
+        }
+
+        /// <summary>Title, artist and album of an ID3v1 tag (the last 128 bytes, "TAG"...); null where absent.</summary>
+        private static string[] ReadTag(string filePath)
+        {
+            var result = new string[3];
+            byte[] tag = new byte[128];
+            using (var stream = File.OpenRead(filePath))
+            {
+                if (stream.Length < 128) return result;
+                stream.Seek(-128, SeekOrigin.End);
+                stream.Read(tag, 0, 128);
+            }
+            if (tag[0] != 'T' || tag[1] != 'A' || tag[2] != 'G') return result;
+            for (int i = 0; i < 3; i++)
+            {
+                string field = System.Text.Encoding.GetEncoding("iso-8859-1").GetString(tag, 3 + 30 * i, 30).TrimEnd('\0', ' ');
+                result[i] = field.Length > 0 ? field : null;
+            }
+            return result;
         }
 
         private int NextID()

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -12,7 +13,7 @@ namespace iSyncrWiFi.Tests
 {
 	/// <summary>
 	/// A library in the player's format under a new temporary folder: the XML of data/ with the
-	/// music files it names, a cover.jpg beside some of them, and ITUNES_LIBRARY_XML pointed at it.
+	/// music files it names and a cover.jpg beside some of them.
 	/// </summary>
 	internal class TestLibrary
 	{
@@ -36,7 +37,6 @@ namespace iSyncrWiFi.Tests
 			}
 			XmlPath = Path.Combine(Root, "library.xml");
 			File.WriteAllText(XmlPath, xml);
-			Environment.SetEnvironmentVariable("ITUNES_LIBRARY_XML", XmlPath);
 		}
 
 		public static byte[] Content(int size)
@@ -113,9 +113,111 @@ namespace iSyncrWiFi.Tests
 			return BitConverter.ToInt32(Read(4), 0);
 		}
 
+		public long ReadInt64()
+		{
+			return BitConverter.ToInt64(Read(8), 0);
+		}
+
+		/// <summary>A reply written by WriteToSocket: command byte, 8-byte length, data.</summary>
+		public byte[] Reply(Commands expected)
+		{
+			Assert.Equal((byte)expected, ReadByte());
+			return Read((int)ReadInt64());
+		}
+
+		/// <summary>The pulses of a long update: 2 while working, then 1 (success) or 0.</summary>
+		public byte Pulses()
+		{
+			byte pulse;
+			do
+			{
+				Assert.Equal(1L, ReadInt64());
+				pulse = ReadByte();
+			} while (pulse == 2);
+			return pulse;
+		}
+
+		/// <summary>Sends the stored salted hash, as the phone does; true when accepted.</summary>
+		public bool Login(string hash)
+		{
+			Command(Commands.ReceivePassword, new byte[0]);
+			long challengeLength = ReadInt64();
+			Read((int)challengeLength);
+			byte[] data = Encoding.UTF8.GetBytes(hash);
+			Send(BitConverter.GetBytes((long)data.Length));
+			Send(data);
+			return Reply(Commands.ReceivePassword)[0] == 1;
+		}
+
+		/// <summary>Song records up to the terminating one (play count -1).</summary>
+		public List<ServerSong> Songs()
+		{
+			var songs = new List<ServerSong>();
+			while (true)
+			{
+				var song = new ServerSong(Read((int)ReadInt64()));
+				if (song.PlayCount == -1)
+				{
+					return songs;
+				}
+				songs.Add(song);
+			}
+		}
+
+		/// <summary>A song record as the phone sends it, in the field order SongInfo(byte[]) reads.</summary>
+		public static byte[] PhoneSong(long id, string name, string artist, string album, string fileType, long fileSize)
+		{
+			var data = new List<byte>();
+			data.AddRange(BitHelper.Encode(id));
+			foreach (string s in new[] { name, artist, artist, album, "", "" })
+			{
+				data.AddRange(BitHelper.Encode(s));
+			}
+			data.AddRange(BitHelper.Encode(1L));
+			data.AddRange(BitHelper.Encode(0L));
+			data.AddRange(BitHelper.Encode(0L));
+			data.AddRange(BitHelper.Encode(fileType));
+			data.AddRange(BitHelper.Encode(fileSize));
+			foreach (bool b in new[] { false, true, true, false, false, false })
+			{
+				data.AddRange(BitHelper.Encode(b));
+			}
+			for (int i = 0; i < 4; i++)
+			{
+				data.AddRange(BitHelper.Encode(0L));
+			}
+			return data.ToArray();
+		}
+
 		public void Dispose()
 		{
 			_client.Close();
+		}
+	}
+
+	/// <summary>The leading fields of a song record, in the order BitHelper.Encode(SongInfo) writes them.</summary>
+	internal class ServerSong
+	{
+		public long ID, TrackNum, PlayCount, Rating, FileSize;
+		public string Name, Artist, AlbumArtist, Album, Genre, Year, FilePath, FileType, FileName;
+
+		public ServerSong(byte[] data)
+		{
+			long i = 0;
+			ID = BitHelper.DecodeInt64(data, ref i);
+			Name = BitHelper.DecodeString(data, ref i);
+			Artist = BitHelper.DecodeString(data, ref i);
+			AlbumArtist = BitHelper.DecodeString(data, ref i);
+			Album = BitHelper.DecodeString(data, ref i);
+			Genre = BitHelper.DecodeString(data, ref i);
+			Year = BitHelper.DecodeString(data, ref i);
+			TrackNum = BitHelper.DecodeInt64(data, ref i);
+			PlayCount = BitHelper.DecodeInt64(data, ref i);
+			Rating = BitHelper.DecodeInt64(data, ref i);
+			FilePath = BitHelper.DecodeString(data, ref i);
+			FileType = BitHelper.DecodeString(data, ref i);
+			FileName = BitHelper.DecodeString(data, ref i);
+			FileSize = BitHelper.DecodeInt64(data, ref i);
 		}
 	}
 }
