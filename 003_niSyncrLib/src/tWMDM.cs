@@ -15,6 +15,187 @@ namespace n_iSyncrLib
         private readonly tCache _cache;
         private ArrayList _specialFilesList;
 
+        public tWMDM(tWMDMDevice device)
+        {
+            _device = device;
+            _cache = new tCache(device);
+            // Names ending so are the phone's own files (its databases, settings and licences)
+            // and album art; CleanFolder leaves them.
+            _specialFilesList = new ArrayList(new[] { ".db-journal", ".db", ".xml", "license", ".jpg", "pcprefs", "pcliteprefs", "macprefs", "macliteprefs", "litelicense" });
+        }
+
+        /// <summary>
+        /// Removes a file or a folder with all it holds, and drops it and everything below it from
+        /// the cache. False when the path is not on the device or the device refuses.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool Delete(string path)
+        {
+            tWMDMStorage storage = _cache.GetStorage(path);
+            if (storage == null)
+            {
+                return false;
+            }
+
+            try
+            {
+                ((IWMDMStorageControl3)storage.Storage).Delete();
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+
+            List<string> below = new List<string>();
+            CollectChildren(path, below);
+            foreach (string child in below)
+            {
+                _cache.Remove(child);
+            }
+
+            _cache.Remove(path);
+            _cache.RemoveChild(path, storage);
+            return true;
+        }
+
+        /// <summary>
+        /// Copies a local file to the device path, creating the folders on its way. An existing
+        /// file is replaced when overwrite is set, else the push gives WMDM_FILE_EXISTS_IN_FOLDER.
+        /// The device names the file after the local file.
+        /// </summary>
+        public int Push(string fromPath, string toPath, [MarshalAs(UnmanagedType.U1)] bool overwrite)
+        {
+            if (_cache.GetStorage(toPath) != null)
+            {
+                if (!overwrite)
+                {
+                    return (int)tEnums.WMDM_FILE_EXISTS_IN_FOLDER;
+                }
+
+                Delete(toPath);
+            }
+
+            tWMDMStorage folder = _ensureDirectoryForFile(toPath);
+            if (folder == null)
+            {
+                return (int)tEnums.WMDM_CAUTION_WRITE_STATUS_MASK;
+            }
+
+            // The folder is read before the new file is in it, so the file is listed only once.
+            string folderPath = toPath.Substring(0, toPath.LastIndexOf("/"));
+            _cache.GetChildren(folderPath);
+            tWMDMStorage file = folder.Insert(fromPath);
+            if (file == null)
+            {
+                return (int)tEnums.WMDM_CAUTION_WRITE_STATUS_MASK;
+            }
+
+            _cache.AddToCache(folderPath + "/" + file.Name, file);
+            _cache.AddNewChild(folderPath, file);
+            return (int)tEnums.WMDM_S_OK;
+        }
+
+        /// <summary>
+        /// Copies a device file to a local path; an existing local file is replaced only when
+        /// overwrite is set.
+        /// </summary>
+        public int Pull(string fromPath, string toPath, [MarshalAs(UnmanagedType.U1)] bool overwrite)
+        {
+            tWMDMStorage storage = _cache.GetStorage(fromPath);
+            if (storage == null || storage.IsFolder())
+            {
+                return (int)tEnums.WMDM_E_NOTFOUND;
+            }
+
+            if (System.IO.File.Exists(toPath))
+            {
+                if (!overwrite)
+                {
+                    return (int)tEnums.WMDM_FILE_EXISTS_IN_FOLDER;
+                }
+
+                System.IO.File.Delete(toPath);
+            }
+
+            try
+            {
+                ((IWMDMStorageControl3)storage.Storage).Read(toPath);
+            }
+            catch (Exception)
+            {
+                return (int)tEnums.WMDM_CAUTION_WRITE_STATUS_MASK;
+            }
+
+            return (int)tEnums.WMDM_S_OK;
+        }
+
+        /// <summary>
+        /// Reports every file below the folder with its size, depth first, until the observer
+        /// answers false.
+        /// </summary>
+        public void EnumerateFolder(string path, iObserver observer)
+        {
+            _enumerateFolder(path, observer);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        private bool _enumerateFolder(string path, iObserver observer)
+        {
+            List<tWMDMStorage> children = _cache.GetChildren(path);
+            if (children == null)
+            {
+                return true;
+            }
+
+            foreach (tWMDMStorage child in children.ToArray())
+            {
+                string childPath = path + "/" + child.Name;
+                bool goOn = child.IsFolder() ? _enumerateFolder(childPath, observer) : observer.pathFound(childPath, child.Size);
+                if (!goOn)
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Deletes every file below the folder that _cleanChildFile lets go, telling the observer
+        /// of each, then the folders left empty.
+        /// </summary>
+        public void CleanFolder(string path, Dictionary<string, string> pathsToKeep, iObserver observer)
+        {
+            List<tWMDMStorage> children = _cache.GetChildren(path);
+            if (children == null)
+            {
+                return;
+            }
+
+            foreach (tWMDMStorage child in children.ToArray())
+            {
+                string childPath = path + "/" + child.Name;
+                if (child.IsFolder())
+                {
+                    CleanFolder(childPath, pathsToKeep, observer);
+                    List<tWMDMStorage> left = _cache.GetChildren(childPath);
+                    if (left == null || left.Count == 0)
+                    {
+                        Delete(childPath);
+                    }
+                }
+                else if (_cleanChildFile(child, childPath, pathsToKeep, observer))
+                {
+                    if (observer != null)
+                    {
+                        observer.pathFound(childPath, child.Size);
+                    }
+
+                    Delete(childPath);
+                }
+            }
+        }
+
         /// <summary>
         /// The field is nulled after disposal, so a second call does nothing.
         /// </summary>
@@ -470,6 +651,107 @@ namespace n_iSyncrLib
                 }
 
                 return;
+            }
+
+            /// <summary>
+            /// The storage at the path, reading from the device the folders on its way that were
+            /// not read yet; null when the path is not on the device.
+            /// </summary>
+            public tWMDMStorage GetStorage(string path)
+            {
+                path = _ensureString(path);
+                string[] parts = path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+                for (int level = 0; level < parts.Length; level++)
+                {
+                    string folder = _ensureString(_buildString(parts, level));
+                    if (!_scan(folder))
+                    {
+                        return null;
+                    }
+                }
+
+                tWMDMStorage storage;
+                return _pathStorageMap.TryGetValue(path, out storage) ? storage : null;
+            }
+
+            /// <summary>
+            /// The storages in the folder at the path, read from the device the first time; null
+            /// when the path is not a folder on the device.
+            /// </summary>
+            public List<tWMDMStorage> GetChildren(string path)
+            {
+                path = _ensureString(path);
+                if (path != "/" && GetStorage(path) == null)
+                {
+                    return null;
+                }
+
+                if (!_scan(path))
+                {
+                    return null;
+                }
+
+                List<tWMDMStorage> children;
+                return _pathChildrenMap.TryGetValue(path, out children) ? children : new List<tWMDMStorage>();
+            }
+
+            /// <summary>
+            /// Drops the storage from its parent folder's list.
+            /// </summary>
+            public void RemoveChild(string path, tWMDMStorage storage)
+            {
+                path = _ensureString(path);
+                string parent = _ensureString(path.Substring(0, path.LastIndexOf("/")));
+                List<tWMDMStorage> children;
+                if (_pathChildrenMap.TryGetValue(parent, out children))
+                {
+                    children.Remove(storage);
+                }
+            }
+
+            /// <summary>
+            /// Reads a folder's children from the device once (the root "/" holds what the root
+            /// storages hold). False when the folder is not on the device.
+            /// </summary>
+            private bool _scan(string folder)
+            {
+                if (_pathScannedMap.ContainsKey(folder))
+                {
+                    return true;
+                }
+
+                List<tWMDMStorage> found = new List<tWMDMStorage>();
+                if (folder == "/")
+                {
+                    foreach (tWMDMStorage root in _device.GetChildren())
+                    {
+                        found.AddRange(root.GetChildren());
+                    }
+                }
+                else
+                {
+                    tWMDMStorage storage;
+                    if (!_pathStorageMap.TryGetValue(folder, out storage) || !storage.IsFolder())
+                    {
+                        return false;
+                    }
+
+                    found.AddRange(storage.GetChildren());
+                }
+
+                foreach (tWMDMStorage child in found)
+                {
+                    string childPath = _ensureString(folder + "/" + child.Name);
+                    // Storages put in the cache before the folder was read are not listed twice.
+                    if (!_pathStorageMap.ContainsKey(childPath))
+                    {
+                        AddToCache(childPath, child);
+                        AddNewChild(folder, child);
+                    }
+                }
+
+                _pathScannedMap[folder] = true;
+                return true;
             }
 
             public tCache(tWMDMDevice device)

@@ -13,6 +13,78 @@ namespace n_iSyncrLib
 
         private IWMDMDevice3 mCastedDevicePtr;
 
+        public tWMDMDevice(IWMDMDevice3 device)
+        {
+            mCastedDevicePtr = device;
+        }
+
+        public string Name
+        {
+            get { return mCastedDevicePtr == null ? "" : mCastedDevicePtr.GetName(); }
+        }
+
+        /// <summary>
+        /// The root storages, read from the device once.
+        /// </summary>
+        public List<tWMDMStorage> GetChildren()
+        {
+            if (mChildren == null)
+            {
+                mChildren = new List<tWMDMStorage>();
+                IWMDMEnumStorage storages = mCastedDevicePtr.EnumStorage();
+                IWMDMStorage storage;
+                uint fetched;
+                for (storages.Next(out storage, out fetched); fetched > 0; storages.Next(out storage, out fetched))
+                {
+                    mChildren.Add(new tWMDMStorage(storage));
+                }
+            }
+
+            return mChildren;
+        }
+
+        /// <summary>
+        /// Summed over the root storages.
+        /// </summary>
+        public ulong FreeSpace()
+        {
+            ulong free = 0;
+            foreach (tWMDMStorage storage in GetChildren())
+            {
+                free += storage.Storage.GetStorageGlobals().GetTotalFree();
+            }
+
+            return free;
+        }
+
+        public ulong TotalSpace()
+        {
+            ulong total = 0;
+            foreach (tWMDMStorage storage in GetChildren())
+            {
+                total += storage.Storage.GetStorageGlobals().GetTotalSize();
+            }
+
+            return total;
+        }
+
+        /// <summary>
+        /// Releases the root storages and the device.
+        /// </summary>
+        public void te()
+        {
+            if (mChildren != null)
+            {
+                foreach (tWMDMStorage storage in mChildren)
+                {
+                    storage.Dispose();
+                }
+            }
+
+            mChildren = null;
+            mCastedDevicePtr = null;
+        }
+
         /// <summary>
         /// Cleanup runs only when disposing is true; a call with false does nothing here.
         /// </summary>

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
 using WMDMInterop;
 
 namespace n_iSyncrLib
@@ -11,6 +14,118 @@ namespace n_iSyncrLib
         
         private ValueType pSink;
         private ValueType pConnectionPoint;
+
+        private IWMDeviceManager3 _manager;
+        private IConnectionPoint _connectionPoint;
+        private IWMDMNotification _sink;
+        private readonly Dictionary<string, string> _names = new Dictionary<string, string>();
+
+        /// <summary>
+        /// Opens the device manager and registers a sink for device arrivals and removals.
+        /// </summary>
+        public tWMDMDeviceManager()
+        {
+            _manager = new MediaDevMgrClass();
+            Guid notification = typeof(IWMDMNotification).GUID;
+            ((IConnectionPointContainer)_manager).FindConnectionPoint(ref notification, out _connectionPoint);
+            _sink = new tNotificationSink(this);
+            int cookie;
+            _connectionPoint.Advise(_sink, out cookie);
+            pCookie = cookie;
+        }
+
+        /// <summary>
+        /// The devices present now.
+        /// </summary>
+        public List<tWMDMDevice> GetDevices()
+        {
+            List<tWMDMDevice> devices = new List<tWMDMDevice>();
+            IWMDMEnumDevice enumerator = _manager.EnumDevices2();
+            IWMDMDevice3 device;
+            uint fetched;
+            for (enumerator.Next(out device, out fetched); fetched > 0; enumerator.Next(out device, out fetched))
+            {
+                lock (_names)
+                {
+                    _names[device.GetCanonicalName()] = device.GetName();
+                }
+                devices.Add(new tWMDMDevice(device));
+            }
+
+            return devices;
+        }
+
+        /// <summary>
+        /// The readable name of the device with that canonical name (a native string); a device
+        /// not seen yet is looked up, and an unknown one keeps its canonical name.
+        /// </summary>
+        public string GetName(IntPtr canonicalName)
+        {
+            string canonical = Marshal.PtrToStringUni(canonicalName);
+            string name;
+            lock (_names)
+            {
+                if (_names.TryGetValue(canonical, out name))
+                {
+                    return name;
+                }
+            }
+
+            GetDevices();
+            lock (_names)
+            {
+                return _names.TryGetValue(canonical, out name) ? name : canonical;
+            }
+        }
+
+        /// <summary>
+        /// Unregisters the sink and releases the device manager.
+        /// </summary>
+        public void tj()
+        {
+            if (_connectionPoint != null && pCookie != null)
+            {
+                _connectionPoint.Unadvise((int)pCookie);
+            }
+
+            pCookie = null;
+            _connectionPoint = null;
+            _sink = null;
+            _manager = null;
+        }
+
+        /// <summary>
+        /// Hands the device manager's messages to the manager's events.
+        /// </summary>
+        private class tNotificationSink : IWMDMNotification
+        {
+            private readonly tWMDMDeviceManager _owner;
+
+            public tNotificationSink(tWMDMDeviceManager owner)
+            {
+                _owner = owner;
+            }
+
+            public void WMDMMessage(uint dwMessageType, string pwszCanonicalName)
+            {
+                IntPtr name = Marshal.StringToHGlobalUni(pwszCanonicalName);
+                try
+                {
+                    if (dwMessageType == WMDMConstants.WMDM_MSG_DEVICE_ARRIVAL)
+                    {
+                        _owner.RaiseEventDeviceArrival(name);
+                    }
+                    else if (dwMessageType == WMDMConstants.WMDM_MSG_DEVICE_REMOVAL)
+                    {
+                        _owner.RaiseEventDeviceDisconnected(name);
+                    }
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(name);
+                }
+            }
+        }
 
         public event EventHandler DeviceConnected;
         [SpecialName]

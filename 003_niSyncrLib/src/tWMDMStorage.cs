@@ -28,6 +28,133 @@ namespace n_iSyncrLib
 
         private List<tWMDMStorage> _children;
 
+        private IWMDMStorage _storage;
+
+        public tWMDMStorage(IWMDMStorage storage)
+        {
+            _storage = storage;
+            _name = storage.GetName();
+            _size = storage.GetSize();
+        }
+
+        internal IWMDMStorage Storage
+        {
+            get { return _storage; }
+        }
+
+        public ulong Size
+        {
+            get { return _size; }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool IsFolder()
+        {
+            if (!m_attrsCached)
+            {
+                m_isFolder = (_storage.GetAttributes() & WMDMConstants.WMDM_FILE_ATTR_FOLDER) != 0;
+                m_attrsCached = true;
+            }
+
+            return m_isFolder;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool HasChildren()
+        {
+            if (!m_hasChildrenCached)
+            {
+                m_hasChildren = IsFolder() && GetChildren().Count > 0;
+                m_hasChildrenCached = true;
+            }
+
+            return m_hasChildren;
+        }
+
+        /// <summary>
+        /// The storages inside this folder, read from the device once.
+        /// </summary>
+        internal List<tWMDMStorage> GetChildren()
+        {
+            if (_children == null)
+            {
+                _children = new List<tWMDMStorage>();
+                if (IsFolder())
+                {
+                    IWMDMEnumStorage storages = _storage.EnumStorage();
+                    IWMDMStorage storage;
+                    uint fetched;
+                    for (storages.Next(out storage, out fetched); fetched > 0; storages.Next(out storage, out fetched))
+                    {
+                        _children.Add(new tWMDMStorage(storage));
+                    }
+                }
+            }
+
+            return _children;
+        }
+
+        /// <summary>
+        /// Null when the device refuses, for example when a file has that name.
+        /// </summary>
+        public tWMDMStorage CreateFolder(string name)
+        {
+            return _insert(WMDMConstants.WMDM_CONTENT_FOLDER, null, name);
+        }
+
+        /// <summary>
+        /// Copies the local file into this folder under the local file's name.
+        /// </summary>
+        internal tWMDMStorage Insert(string localPath)
+        {
+            return _insert(WMDMConstants.WMDM_CONTENT_FILE, localPath, null);
+        }
+
+        private tWMDMStorage _insert(uint content, string localPath, string name)
+        {
+            IWMDMStorage created;
+            try
+            {
+                created = ((IWMDMStorageControl3)_storage).Insert3(WMDMConstants.WMDM_MODE_BLOCK | WMDMConstants.WMDM_STORAGECONTROL_INSERTINTO | content, localPath, name);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+
+            if (created == null)
+            {
+                return null;
+            }
+
+            tWMDMStorage child = new tWMDMStorage(created);
+            if (_children != null)
+            {
+                _children.Add(child);
+            }
+
+            m_hasChildren = true;
+            m_hasChildrenCached = true;
+            return child;
+        }
+
+        /// <summary>
+        /// Releases the children and the storage.
+        /// </summary>
+        public void td()
+        {
+            if (_children != null)
+            {
+                foreach (tWMDMStorage child in _children)
+                {
+                    child.Dispose();
+                }
+            }
+
+            _children = null;
+            _storage = null;
+        }
+
         [return: MarshalAs(UnmanagedType.U1)]
         public bool HasAlbumArt()
         {

@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("iSyncrWiFi")]
+[assembly: InternalsVisibleTo("iSyncrWiFi.Tests")]
