@@ -23,18 +23,19 @@ namespace iSyncrWiFi
 		{
 			_instance = this;
 			Text = DRAVONOSettings.Version;
-			ClientSize = new Size(640, 420);
+			ClientSize = new Size(640, 560);
 			Icon = SystemIcons.Application;
 
 			_serverInfo.SetBounds(8, 8, 624, 40);
 			_statusBox.Multiline = true;
 			_statusBox.ReadOnly = true;
 			_statusBox.ScrollBars = ScrollBars.Vertical;
-			_statusBox.SetBounds(8, 52, 624, 320);
+			_statusBox.SetBounds(8, 436, 624, 90);
 			_statusBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			_transferProgress.SetBounds(8, 384, 624, 24);
+			_transferProgress.SetBounds(8, 530, 624, 22);
 			_transferProgress.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			Controls.AddRange(new Control[] { _serverInfo, _statusBox, _transferProgress });
+			_buildUSBControls();
 
 			_notifyIcon.Icon = SystemIcons.Application;
 			_notifyIcon.Text = DRAVONOSettings.Version;
@@ -47,6 +48,7 @@ namespace iSyncrWiFi
 			_startListener();
 			_showServerInformation();
 			Show();
+			_startUSB();
 		}
 
 		private void _startListener()
@@ -80,6 +82,7 @@ namespace iSyncrWiFi
 				_listener.Dispose();
 				_listener = null;
 			}
+			USBCore.Close();
 			_notifyIcon.Visible = false;
 			_notifyIcon.Dispose();
 			Application.Exit();

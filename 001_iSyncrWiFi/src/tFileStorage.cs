@@ -14,7 +14,7 @@ namespace iSyncrWiFi
         /// 5 MiB (5 * 1024 * 1024 bytes). Smaller removable drives are skipped when other drives
         /// are searched.
         /// </summary>
-        private const long C_MIN_DRIVE_SIZE = 5242880;
+        internal const long C_MIN_DRIVE_SIZE = 5242880;
 
         private String _drivePath;
 
