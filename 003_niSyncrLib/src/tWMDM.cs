@@ -333,6 +333,12 @@ namespace n_iSyncrLib
                             _cache.AddNewChild("", created2);
                         }
                     }
+
+                    // The folders below the new top-level one are still to be created.
+                    if (toCreate.Count > 0 && _cache.GetStorage(folderPath) != null)
+                    {
+                        _ensureDirectory(folderPath, toCreate);
+                    }
                 }
                 else
                 {

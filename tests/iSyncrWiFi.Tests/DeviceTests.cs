@@ -59,16 +59,16 @@ namespace iSyncrWiFi.Tests
 			File.WriteAllText(local, "0123456789");
 			tMTPStorage storage = Storage();
 			{
-				Assert.Equal(0, storage.push(local, "/Music/New/Deep/song.mp3", false));
-				Assert.True(storage.exists("/music/new/deep/song.mp3"));
-				Assert.Equal(10UL, storage.size("/Music/New/Deep/song.mp3"));
-				Assert.Equal((int)tEnums.WMDM_FILE_EXISTS_IN_FOLDER, storage.push(local, "/Music/New/Deep/song.mp3", false));
+				Assert.Equal(0, storage.push(local, "/Fresh/New/Deep/song.mp3", false));
+				Assert.True(storage.exists("/fresh/new/deep/song.mp3"));
+				Assert.Equal(10UL, storage.size("/Fresh/New/Deep/song.mp3"));
+				Assert.Equal((int)tEnums.WMDM_FILE_EXISTS_IN_FOLDER, storage.push(local, "/Fresh/New/Deep/song.mp3", false));
 
 				string back = Path.Combine(_devices, "back", "song.mp3");
-				Assert.Equal(0, storage.pull("/Music/New/Deep/song.mp3", back, false));
+				Assert.Equal(0, storage.pull("/Fresh/New/Deep/song.mp3", back, false));
 				Assert.Equal("0123456789", File.ReadAllText(back));
 			}
-			Assert.Equal("0123456789", File.ReadAllText(Path.Combine(_phone, "Music", "New", "Deep", "song.mp3")));
+			Assert.Equal("0123456789", File.ReadAllText(Path.Combine(_phone, "Fresh", "New", "Deep", "song.mp3")));
 		}
 
 		[Fact]
