@@ -12,7 +12,7 @@ namespace iSyncrWiFi
 	/// </summary>
 	internal partial class MainForm : iUI, iDeviceEventMonitor
 	{
-		private readonly ComboBox _deviceChooser = new ComboBox();
+		internal readonly ComboBox _deviceChooser = new ComboBox();
 		internal readonly TabControl _tabs = new TabControl();
 		internal readonly CustomDrawListBox _playlists = new CustomDrawListBox();
 		internal readonly CustomDrawListBox _artists = new CustomDrawListBox();

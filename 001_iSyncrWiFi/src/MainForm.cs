@@ -14,7 +14,7 @@ namespace iSyncrWiFi
 
 		private SocketListener _listener;
 		private readonly NotifyIcon _notifyIcon = new NotifyIcon();
-		private readonly TextBox _statusBox = new TextBox();
+		internal readonly TextBox _statusBox = new TextBox();
 		private readonly ProgressBar _transferProgress = new ProgressBar();
 		private readonly Label _serverInfo = new Label();
 		private bool _exiting;

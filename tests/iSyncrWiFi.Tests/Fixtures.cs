@@ -39,6 +39,36 @@ namespace iSyncrWiFi.Tests
 			File.WriteAllText(XmlPath, xml);
 		}
 
+		/// <summary>
+		/// A copy of this library's XML with a user playlist of that many new tracks (small files
+		/// in their own folder); returns the copy's path.
+		/// </summary>
+		public string AddBigPlaylist(string name, int count)
+		{
+			var tracks = new StringBuilder();
+			var items = new StringBuilder();
+			for (int i = 0; i < count; i++)
+			{
+				int id = 5000 + i;
+				string path = Path.Combine(Root, "Big Band", "Big Album", "track" + i + ".mp3");
+				Directory.CreateDirectory(Path.GetDirectoryName(path));
+				File.WriteAllText(path, "song " + i);
+				tracks.AppendFormat("<key>{0}</key><dict><key>Track ID</key><integer>{0}</integer><key>Name</key><string>Track {1}</string>" +
+					"<key>Artist</key><string>Big Band</string><key>Album</key><string>Big Album</string><key>Kind</key><string>MPEG audio file</string>" +
+					"<key>Size</key><integer>{2}</integer><key>Persistent ID</key><string>{3:X16}</string><key>Track Type</key><string>File</string>" +
+					"<key>Location</key><string>file://localhost{4}</string></dict>", id, i, new FileInfo(path).Length, 0xB00000 + i, path.Replace(" ", "%20"));
+				items.AppendFormat("<dict><key>Track ID</key><integer>{0}</integer></dict>", id);
+			}
+			string xml = File.ReadAllText(XmlPath)
+				.Replace("<key>Tracks</key>\n\t<dict>", "<key>Tracks</key>\n\t<dict>" + tracks)
+				.Replace("<key>Playlists</key>\n\t<array>", "<key>Playlists</key>\n\t<array><dict><key>Name</key><string>" + name +
+					"</string><key>Playlist ID</key><integer>4999</integer><key>Playlist Persistent ID</key><string>00000000000C0001</string>" +
+					"<key>Playlist Items</key><array>" + items + "</array></dict>");
+			string copy = Path.Combine(Root, "big-library.xml");
+			File.WriteAllText(copy, xml);
+			return copy;
+		}
+
 		public static byte[] Content(int size)
 		{
 			var data = new byte[size];

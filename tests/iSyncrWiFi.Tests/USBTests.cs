@@ -1,0 +1,219 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace iSyncrWiFi.Tests
+{
+	/// <summary>
+	/// The USB jobs with MainForm as the iUI and device monitor, as the program starts it, under
+	/// Xvfb. Each test plugs in a new phone: a new folder under WMDM_DEVICES.
+	/// </summary>
+	public class USBTests
+	{
+		private static readonly object _lock = new object();
+		private static MainForm _form;
+		private static TestLibrary _library;
+		private static string _devices;
+
+		public USBTests()
+		{
+			lock (_lock)
+			{
+				if (_form == null)
+				{
+					_library = new TestLibrary();
+					_devices = Path.Combine(_library.Root, "devices");
+					Directory.CreateDirectory(_devices);
+					Environment.SetEnvironmentVariable("WMDM_DEVICES", _devices);
+					var started = new ManualResetEventSlim();
+					var thread = new Thread(() =>
+					{
+						_form = new MainForm(false);
+						started.Set();
+						Application.Run();
+					});
+					thread.SetApartmentState(ApartmentState.STA);
+					thread.IsBackground = true;
+					thread.Start();
+					started.Wait();
+				}
+				Environment.SetEnvironmentVariable("ITUNES_LIBRARY_XML", _library.XmlPath);
+			}
+		}
+
+		private static T OnForm<T>(Func<T> read)
+		{
+			return (T)_form.Invoke(read);
+		}
+
+		private static void Until(Func<bool> condition)
+		{
+			var end = DateTime.Now.AddSeconds(30);
+			while (!OnForm(condition))
+			{
+				Assert.True(DateTime.Now < end, "timed out");
+				Thread.Sleep(100);
+			}
+		}
+
+		/// <summary>Plugs in a phone and waits until the window shows its settings and lists.</summary>
+		private static string Plug(string name, Action<string> prepare = null)
+		{
+			string phone = Path.Combine(_devices, name);
+			string staging = Path.Combine(_library.Root, "staging-" + name);
+			Directory.CreateDirectory(staging);
+			if (prepare != null)
+			{
+				prepare(staging);
+			}
+			Directory.Move(staging, phone);
+			Until(() => name.Equals(_form._deviceChooser.SelectedItem) && _form._usbSettings != null && _form._syncButton.Enabled);
+			return phone;
+		}
+
+		private static void Choose(ListBox box, params string[] items)
+		{
+			OnForm(() =>
+			{
+				for (int i = 0; i < box.Items.Count; i++)
+				{
+					box.SetSelected(i, items.Contains(box.Items[i].ToString()));
+				}
+				return true;
+			});
+		}
+
+		private static void Sync(string phone)
+		{
+			OnForm(() => { _form.Sync(); return true; });
+			Until(() => !_form.isSyncRunning() && _form._syncButton.Enabled);
+		}
+
+		private static string Status()
+		{
+			return OnForm(() => _form._statusBox.Text);
+		}
+
+		[Fact]
+		public void AnArrivingPhoneIsListedAndOpened()
+		{
+			string phone = Plug("U1 Phone");
+			Assert.True(OnForm(() => _form._deviceChooser.Items.Contains("U1 Phone")));
+			Assert.Equal("U1 Phone", OnForm(() => (string)_form._deviceChooser.SelectedItem));
+		}
+
+		[Fact]
+		public void OpeningAPhoneReadsItsSettingsAndShowsTheLibrarysLists()
+		{
+			Plug("U2 Phone", staging =>
+			{
+				string local = Path.Combine(staging, "local.xml");
+				var settings = new USBSettings(local);
+				settings.MusicFolderName = "MyMusic";
+				settings.NewNewPlaylistsToSync = new[] { new iTunesPlaylist("Chill", iTunesPlaylistType.NotSmart) };
+				settings.NewArtistsToSync = new[] { "Bo Carter" };
+				Directory.CreateDirectory(Path.Combine(staging, "syncr"));
+				File.Move(local, Path.Combine(staging, "syncr", "settings.xml"));
+			});
+			Assert.Equal("MyMusic", OnForm(() => _form._folderName.Text));
+			Assert.Equal(new[] { "Chill" }, OnForm(() => _form._playlists.SelectedItems.Cast<object>().Select(p => p.ToString()).ToArray()));
+			Assert.Contains("Road Trip", OnForm(() => _form._playlists.Items.Cast<object>().Select(p => p.ToString()).ToArray()));
+			Until(() => _form._artists.SelectedItems.Count == 1);
+			Assert.Equal("Bo Carter", OnForm(() => (string)_form._artists.SelectedItem));
+			Assert.Contains("Weekly Talk", OnForm(() => _form._podcasts.Items.Cast<string>().ToArray()));
+		}
+
+		[Fact]
+		public void SyncCopiesTheChosenListsWithArtPlaylistsAndRatingsAndThenNothingMore()
+		{
+			string phone = Plug("U3 Phone");
+			Choose(_form._playlists, "Road Trip");
+			Choose(_form._artists, "Cy Dale");
+			OnForm(() => _form._syncAlbumArt.Checked = true);
+			Sync(phone);
+			string music = Path.Combine(phone, "Syncr");
+			Assert.Equal(TestLibrary.Content(4096 + 101), File.ReadAllBytes(Path.Combine(music, "Ann Arbor", "Sunrise", "01 Morning Light.mp3")));
+			Assert.True(File.Exists(Path.Combine(music, "Cy Dale", "Indoors", "03 Last Song.mp3")));
+			Assert.Equal("JPEG Ann Arbor/Sunrise", File.ReadAllText(Path.Combine(music, "Ann Arbor", "Sunrise", "AlbumArt.jpg")));
+			Assert.Equal(new[] { "#EXTM3U", "/Ann Arbor/Sunrise/01 Morning Light.mp3", "/Ann Arbor/Sunrise/02 Noon Walk.mp3", "/Bo Carter/Highway/01 Open Road.mp3", "/Bo Carter/Highway/02 Slow River.mp3" },
+				File.ReadAllLines(Path.Combine(music, "Road Trip.m3u")));
+			Assert.Equal(3, File.ReadAllLines(Path.Combine(music, "Cy Dale.m3u")).Length - 1);
+			Assert.Contains("Morning Light", File.ReadAllText(Path.Combine(music, "Ratings.xml")));
+			Assert.Contains(string.Format(MyStrings.genString(tLocString.SyncStatusFilesAdded), 7), Status());
+
+			DateTime written = File.GetLastWriteTimeUtc(Path.Combine(music, "Ann Arbor", "Sunrise", "01 Morning Light.mp3"));
+			Sync(phone);
+			Assert.EndsWith(string.Format(MyStrings.genString(tLocString.SyncStatusFilesAdded), 0) + "\r\n" + string.Format(MyStrings.genString(tLocString.SyncStatusAlreadyOnDevice), 7)
+				+ "\r\n" + string.Format(MyStrings.genString(tLocString.SyncStatusDeleted), 0) + "\r\n" + MyStrings.genString(tLocString.FinishedSync) + "\r\n", Status());
+			Assert.Equal(written, File.GetLastWriteTimeUtc(Path.Combine(music, "Ann Arbor", "Sunrise", "01 Morning Light.mp3")));
+		}
+
+		[Fact]
+		public void RemoveMusicDeletesWhatNoListHolds()
+		{
+			string phone = Plug("Remove Phone", staging =>
+			{
+				Directory.CreateDirectory(Path.Combine(staging, "Syncr", "Old Band", "Gone"));
+				File.WriteAllText(Path.Combine(staging, "Syncr", "Old Band", "Gone", "stray.mp3"), "stray");
+				File.WriteAllText(Path.Combine(staging, "Syncr", "phone.db"), "db");
+			});
+			Choose(_form._playlists, "Chill");
+			OnForm(() => _form._removeMusic.Checked = true);
+			Sync(phone);
+			Assert.False(Directory.Exists(Path.Combine(phone, "Syncr", "Old Band")));
+			Assert.True(File.Exists(Path.Combine(phone, "Syncr", "phone.db")));
+			Assert.True(File.Exists(Path.Combine(phone, "Syncr", "Cy Dale", "Indoors", "01 Quiet Room.mp3")));
+			Assert.Contains(string.Format(MyStrings.genString(tLocString.DeletedString), "/Syncr/Old Band/Gone/stray.mp3"), Status());
+		}
+
+		[Fact]
+		public void FilesInThePhonesUploadFolderGoToTheLibrarysPlaylist()
+		{
+			string host = Path.Combine(_library.Root, "uploaded");
+			string phone = Plug("Upload Phone", staging =>
+			{
+				Directory.CreateDirectory(Path.Combine(staging, "AmazonMP3"));
+				File.WriteAllText(Path.Combine(staging, "AmazonMP3", "taken.mp3"), "from the phone");
+			});
+			Choose(_form._playlists, "Chill");
+			OnForm(() =>
+			{
+				_form._shouldUpload.Checked = true;
+				_form._deleteAfterUpload.Checked = true;
+				_form._uploadPath.Text = host;
+				_form._uploadPlaylist.Text = "From My Phone";
+				return true;
+			});
+			Sync(phone);
+			Assert.Equal("from the phone", File.ReadAllText(Path.Combine(host, "taken.mp3")));
+			Assert.False(File.Exists(Path.Combine(phone, "AmazonMP3", "taken.mp3")));
+			string xml = File.ReadAllText(_library.XmlPath);
+			Assert.Contains("<string>From My Phone</string>", xml);
+			Assert.Contains("taken.mp3</string>", xml);
+		}
+
+		[Fact]
+		public void TheTrialCopiesAtMostItsCapOfAList()
+		{
+			string big = _library.AddBigPlaylist("Big", Utilities.MAXIMUM_FREE_SONGS + 5);
+			Environment.SetEnvironmentVariable("ITUNES_LIBRARY_XML", big);
+			string phone = Plug("Trial Phone");
+			try
+			{
+				OnForm(() => _form._usbSettings.NewNewPlaylistsToSync = new[] { new iTunesPlaylist("Big", iTunesPlaylistType.NotSmart) });
+				OnForm(() => { USBCore.SyncPlaylists(); return true; });
+				Until(() => Status().Contains(MyStrings.genString(tLocString.LiteRestrictions)));
+				Until(() => Status().EndsWith(MyStrings.genString(tLocString.FinishedSync) + "\r\n"));
+				Assert.Equal(Utilities.MAXIMUM_FREE_SONGS, Directory.GetFiles(Path.Combine(phone, "Syncr"), "*.mp3", SearchOption.AllDirectories).Length);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("ITUNES_LIBRARY_XML", _library.XmlPath);
+			}
+		}
+	}
+}
