@@ -39,7 +39,8 @@ namespace iSyncrWiFi
 
 			_notifyIcon.Icon = SystemIcons.Application;
 			_notifyIcon.Text = DRAVONOSettings.Version;
-			_notifyIcon.ContextMenu = new ContextMenu(new[] { new MenuItem(MyStrings.genString(tLocString.Exit), (s, e) => Close()) });
+			_notifyIcon.ContextMenu = new ContextMenu(_menuItems());
+			Menu = new MainMenu(_menuItems());
 			_notifyIcon.DoubleClick += (s, e) => { Show(); Activate(); };
 			_notifyIcon.Visible = true;
 
@@ -58,6 +59,49 @@ namespace iSyncrWiFi
 			{
 				_listener = new SocketListener(settings);
 				_listener.StartListening(settings.Port);
+			}
+		}
+
+		private MenuItem[] _menuItems()
+		{
+			return new[]
+			{
+				new MenuItem(MyStrings.genString(tLocString.Sync), (s, e) => Sync()),
+				new MenuItem(MyStrings.genString(tLocString.Options), (s, e) => ShowOptions()),
+				new MenuItem(MyStrings.genString(tLocString.Exit), (s, e) => Close())
+			};
+		}
+
+		/// <summary>
+		/// Shows the Options dialog; after Save the listener restarts on a new port or as
+		/// TurnOffWiFi says, and the window shows the new values.
+		/// </summary>
+		internal void ShowOptions()
+		{
+			DRAVONOSettings settings = DRAVONOSettings.Singleton;
+			int port = settings.Port;
+			bool wifiOff = settings.TurnOffWiFi;
+			using (SettingsDialog dialog = new SettingsDialog(_usbSettings))
+			{
+				if (dialog.ShowDialog(this) != DialogResult.OK)
+				{
+					return;
+				}
+			}
+
+			if (port != settings.Port || wifiOff != settings.TurnOffWiFi)
+			{
+				if (_listener != null)
+				{
+					_listener.Dispose();
+					_listener = null;
+				}
+				_startListener();
+			}
+			_showServerInformation();
+			if (_usbSettings != null)
+			{
+				settingsReady();
 			}
 		}
 

@@ -215,5 +215,49 @@ namespace iSyncrWiFi.Tests
 				Environment.SetEnvironmentVariable("ITUNES_LIBRARY_XML", _library.XmlPath);
 			}
 		}
+
+		[Fact]
+		public void OptionsSaveANewPortAndPasswordThatTheServerUsesAndAStartReadsBack()
+		{
+			DRAVONOSettings settings = DRAVONOSettings.Singleton;
+			settings.LastIP = "127.0.0.1";
+			string oldHash = settings.SHA512Password;
+			int port = PhoneClient.FreePort();
+			_form.BeginInvoke((Action)(() => _form.ShowOptions()));
+			SettingsDialog dialog = null;
+			Until(() => (dialog = Application.OpenForms.OfType<SettingsDialog>().FirstOrDefault()) != null);
+			OnForm(() =>
+			{
+				dialog._pages.SelectedIndex = (int)ActiveSettingsPage.WiFiSettings;
+				dialog._port.Value = port;
+				dialog._password.Text = "new secret";
+				dialog._save.PerformClick();
+				return true;
+			});
+			Until(() => Application.OpenForms.OfType<SettingsDialog>().Count() == 0);
+			string newHash = settings.SHA512Password;
+			Assert.NotEqual(oldHash, newHash);
+
+			using (var phone = new PhoneClient(port))
+			{
+				phone.Send(new[] { (byte)Commands.IdentifyHost });
+				phone.Send(new byte[4]);
+				Assert.Equal((byte)Commands.IdentifyHost, phone.ReadByte());
+				Assert.Contains(":" + port + ":", Encoding.UTF8.GetString(phone.Read(phone.ReadInt32())));
+			}
+			using (var phone = new PhoneClient(port))
+			{
+				Assert.False(phone.Login(oldHash));
+			}
+			using (var phone = new PhoneClient(port))
+			{
+				Assert.True(phone.Login(newHash));
+			}
+
+			settings.LoadFromRegistry();
+			Assert.Equal(port, settings.Port);
+			Assert.Equal(newHash, settings.SHA512Password);
+			Assert.Equal(ActiveSettingsPage.WiFiSettings, settings.ActiveSettingsPage);
+		}
 	}
 }
