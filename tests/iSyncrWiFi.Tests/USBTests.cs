@@ -12,37 +12,49 @@ namespace iSyncrWiFi.Tests
 	/// The USB jobs with MainForm as the iUI and device monitor, as the program starts it, under
 	/// Xvfb. Each test plugs in a new phone: a new folder under WMDM_DEVICES.
 	/// </summary>
-	public class USBTests
+	public class USBTests : IClassFixture<USBTests.Window>
 	{
-		private static readonly object _lock = new object();
 		private static MainForm _form;
 		private static TestLibrary _library;
 		private static string _devices;
 
+		/// <summary>
+		/// The window on its own UI thread for all tests here; closed after them, as Exit closes
+		/// it, so nothing of it is left for the runner to finalize.
+		/// </summary>
+		public class Window : IDisposable
+		{
+			private readonly Thread _thread;
+
+			public Window()
+			{
+				_library = new TestLibrary();
+				_devices = Path.Combine(_library.Root, "devices");
+				Directory.CreateDirectory(_devices);
+				Environment.SetEnvironmentVariable("WMDM_DEVICES", _devices);
+				var started = new ManualResetEventSlim();
+				_thread = new Thread(() =>
+				{
+					_form = new MainForm(false);
+					started.Set();
+					Application.Run();
+				});
+				_thread.SetApartmentState(ApartmentState.STA);
+				_thread.IsBackground = true;
+				_thread.Start();
+				started.Wait();
+			}
+
+			public void Dispose()
+			{
+				_form.Invoke((Action)(() => _form.Close()));
+				_thread.Join(10000);
+			}
+		}
+
 		public USBTests()
 		{
-			lock (_lock)
-			{
-				if (_form == null)
-				{
-					_library = new TestLibrary();
-					_devices = Path.Combine(_library.Root, "devices");
-					Directory.CreateDirectory(_devices);
-					Environment.SetEnvironmentVariable("WMDM_DEVICES", _devices);
-					var started = new ManualResetEventSlim();
-					var thread = new Thread(() =>
-					{
-						_form = new MainForm(false);
-						started.Set();
-						Application.Run();
-					});
-					thread.SetApartmentState(ApartmentState.STA);
-					thread.IsBackground = true;
-					thread.Start();
-					started.Wait();
-				}
-				Environment.SetEnvironmentVariable("ITUNES_LIBRARY_XML", _library.XmlPath);
-			}
+			Environment.SetEnvironmentVariable("ITUNES_LIBRARY_XML", _library.XmlPath);
 		}
 
 		private static T OnForm<T>(Func<T> read)
