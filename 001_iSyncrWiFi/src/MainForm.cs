@@ -16,7 +16,7 @@ namespace iSyncrWiFi
 		private readonly NotifyIcon _notifyIcon = new NotifyIcon();
 		internal readonly TextBox _statusBox = new TextBox();
 		private readonly ProgressBar _transferProgress = new ProgressBar();
-		private readonly Label _serverInfo = new Label();
+		internal readonly Label _serverInfo = new Label();
 		private bool _exiting;
 
 		public MainForm(bool otherInstanceClosed)

@@ -246,7 +246,8 @@ namespace iSyncrWiFi.Tests
 				dialog._save.PerformClick();
 				return true;
 			});
-			Until(() => Application.OpenForms.OfType<SettingsDialog>().Count() == 0);
+			// The window shows the new port once the listener is on it.
+			Until(() => _form._serverInfo.Text.Contains(port.ToString()));
 			string newHash = settings.SHA512Password;
 			Assert.NotEqual(oldHash, newHash);
 
