@@ -282,22 +282,29 @@ namespace iSyncrWiFi
 		{
 			_onUI(() =>
 			{
-				USBSettings settings = USBCore.getUSBSettings();
-				_usbSettings = settings;
-				_syncOnlyChecked.Checked = settings.SyncOnlyChecked;
-				_syncAlbumArt.Checked = settings.SyncAlbumArt;
-				_removeMusic.Checked = settings.RemoveMusic;
-				_folderName.Text = settings.MusicFolderName;
-				_episodes.Value = Math.Max(_episodes.Minimum, Math.Min(_episodes.Maximum, settings.PodcastsNum));
-				_newestOldest.SelectedIndex = settings.PodcastsDate == PodcastsDateSelector.Newest ? 1 : 0;
-				_unplayed.Checked = settings.PodcastsPlayed == PodcastsPlayedSelector.Unplayed;
-				_shouldUpload.Checked = settings.ShouldUpload;
-				_uploadPath.Text = settings.HostPathToUploadTo;
-				_uploadPlaylist.Text = settings.UploadToPlaylist;
-				_deleteAfterUpload.Checked = settings.DeleteAfterUpload;
-				_folderWarning.Visible = false;
+				_usbSettings = USBCore.getUSBSettings();
+				_showUSBSettings(_usbSettings);
 				USBCore.FinishedLoadingForm();
 			});
+		}
+
+		/// <summary>
+		/// Shows the device's sync options in the window.
+		/// </summary>
+		private void _showUSBSettings(USBSettings settings)
+		{
+			_syncOnlyChecked.Checked = settings.SyncOnlyChecked;
+			_syncAlbumArt.Checked = settings.SyncAlbumArt;
+			_removeMusic.Checked = settings.RemoveMusic;
+			_folderName.Text = settings.MusicFolderName;
+			_episodes.Value = Math.Max(_episodes.Minimum, Math.Min(_episodes.Maximum, settings.PodcastsNum));
+			_newestOldest.SelectedIndex = settings.PodcastsDate == PodcastsDateSelector.Newest ? 1 : 0;
+			_unplayed.Checked = settings.PodcastsPlayed == PodcastsPlayedSelector.Unplayed;
+			_shouldUpload.Checked = settings.ShouldUpload;
+			_uploadPath.Text = settings.HostPathToUploadTo;
+			_uploadPlaylist.Text = settings.UploadToPlaylist;
+			_deleteAfterUpload.Checked = settings.DeleteAfterUpload;
+			_folderWarning.Visible = false;
 		}
 
 		public void closeWindow()

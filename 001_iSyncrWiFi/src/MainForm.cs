@@ -101,7 +101,7 @@ namespace iSyncrWiFi
 			_showServerInformation();
 			if (_usbSettings != null)
 			{
-				settingsReady();
+				_showUSBSettings(_usbSettings);
 			}
 		}
 

@@ -58,16 +58,14 @@ namespace iSyncrWiFi.Tests
 			string local = Path.Combine(_devices, "song.mp3");
 			File.WriteAllText(local, "0123456789");
 			tMTPStorage storage = Storage();
-			{
-				Assert.Equal(0, storage.push(local, "/Fresh/New/Deep/song.mp3", false));
-				Assert.True(storage.exists("/fresh/new/deep/song.mp3"));
-				Assert.Equal(10UL, storage.size("/Fresh/New/Deep/song.mp3"));
-				Assert.Equal((int)tEnums.WMDM_FILE_EXISTS_IN_FOLDER, storage.push(local, "/Fresh/New/Deep/song.mp3", false));
+			Assert.Equal(0, storage.push(local, "/Fresh/New/Deep/song.mp3", false));
+			Assert.True(storage.exists("/fresh/new/deep/song.mp3"));
+			Assert.Equal(10UL, storage.size("/Fresh/New/Deep/song.mp3"));
+			Assert.Equal((int)tEnums.WMDM_FILE_EXISTS_IN_FOLDER, storage.push(local, "/Fresh/New/Deep/song.mp3", false));
 
-				string back = Path.Combine(_devices, "back", "song.mp3");
-				Assert.Equal(0, storage.pull("/Fresh/New/Deep/song.mp3", back, false));
-				Assert.Equal("0123456789", File.ReadAllText(back));
-			}
+			string back = Path.Combine(_devices, "back", "song.mp3");
+			Assert.Equal(0, storage.pull("/Fresh/New/Deep/song.mp3", back, false));
+			Assert.Equal("0123456789", File.ReadAllText(back));
 			Assert.Equal("0123456789", File.ReadAllText(Path.Combine(_phone, "Fresh", "New", "Deep", "song.mp3")));
 		}
 
@@ -76,9 +74,7 @@ namespace iSyncrWiFi.Tests
 		{
 			var found = new Found();
 			tMTPStorage storage = Storage();
-			{
-				storage.enumerateFolder("/Music", found);
-			}
+			storage.enumerateFolder("/Music", found);
 			Assert.Equal(new[] { "/Music/Old/cover.jpg:3", "/Music/Old/gone.mp3:5", "/Music/Old/keep.mp3:3" }, found.Paths.OrderBy(p => p));
 		}
 
@@ -89,11 +85,9 @@ namespace iSyncrWiFi.Tests
 			File.WriteAllText(Path.Combine(_phone, "Music", "Empty", "Inner", "x.mp3"), "x");
 			var removed = new Found();
 			tMTPStorage storage = Storage();
-			{
-				storage.cleanFolder("/Music", new Dictionary<string, string> { { "/music/old/keep.mp3", "" } }, removed);
-				Assert.False(storage.exists("/Music/Old/gone.mp3"));
-				Assert.True(storage.exists("/Music/Old/keep.mp3"));
-			}
+			storage.cleanFolder("/Music", new Dictionary<string, string> { { "/music/old/keep.mp3", "" } }, removed);
+			Assert.False(storage.exists("/Music/Old/gone.mp3"));
+			Assert.True(storage.exists("/Music/Old/keep.mp3"));
 			Assert.Equal(new[] { "/Music/Empty/Inner/x.mp3:1", "/Music/Old/gone.mp3:5" }, removed.Paths.OrderBy(p => p));
 			Assert.True(File.Exists(Path.Combine(_phone, "Music", "Old", "cover.jpg")));
 			Assert.False(Directory.Exists(Path.Combine(_phone, "Music", "Empty")));
@@ -103,12 +97,10 @@ namespace iSyncrWiFi.Tests
 		public void DeleteRemovesAFolderAndWhatItHolds()
 		{
 			tMTPStorage storage = Storage();
-			{
-				Assert.True(storage.exists("/Music/Old/keep.mp3"));
-				Assert.True(storage.delete("/Music/Old"));
-				Assert.False(storage.exists("/Music/Old/keep.mp3"));
-				Assert.False(storage.delete("/Music/Old"));
-			}
+			Assert.True(storage.exists("/Music/Old/keep.mp3"));
+			Assert.True(storage.delete("/Music/Old"));
+			Assert.False(storage.exists("/Music/Old/keep.mp3"));
+			Assert.False(storage.delete("/Music/Old"));
 			Assert.False(Directory.Exists(Path.Combine(_phone, "Music", "Old")));
 		}
 
@@ -117,10 +109,8 @@ namespace iSyncrWiFi.Tests
 		{
 			var drive = new DriveInfo(_phone);
 			tMTPStorage storage = Storage();
-			{
-				Assert.Equal((ulong)drive.TotalSize, storage.totalSpace());
-				Assert.InRange(storage.freeSpace(), 1UL, storage.totalSpace());
-			}
+			Assert.Equal((ulong)drive.TotalSize, storage.totalSpace());
+			Assert.InRange(storage.freeSpace(), 1UL, storage.totalSpace());
 		}
 
 		[Fact]

@@ -99,7 +99,7 @@ namespace iSyncrWiFi.Tests
 			});
 		}
 
-		private static void Sync(string phone)
+		private static void Sync()
 		{
 			OnForm(() => { _form.Sync(); return true; });
 			Until(() => !_form.isSyncRunning() && _form._syncButton.Enabled);
@@ -113,7 +113,7 @@ namespace iSyncrWiFi.Tests
 		[Fact]
 		public void AnArrivingPhoneIsListedAndOpened()
 		{
-			string phone = Plug("U1 Phone");
+			Plug("U1 Phone");
 			Assert.True(OnForm(() => _form._deviceChooser.Items.Contains("U1 Phone")));
 			Assert.Equal("U1 Phone", OnForm(() => (string)_form._deviceChooser.SelectedItem));
 		}
@@ -146,7 +146,7 @@ namespace iSyncrWiFi.Tests
 			Choose(_form._playlists, "Road Trip");
 			Choose(_form._artists, "Cy Dale");
 			OnForm(() => _form._syncAlbumArt.Checked = true);
-			Sync(phone);
+			Sync();
 			string music = Path.Combine(phone, "Syncr");
 			Assert.Equal(TestLibrary.Content(4096 + 101), File.ReadAllBytes(Path.Combine(music, "Ann Arbor", "Sunrise", "01 Morning Light.mp3")));
 			Assert.True(File.Exists(Path.Combine(music, "Cy Dale", "Indoors", "03 Last Song.mp3")));
@@ -158,7 +158,7 @@ namespace iSyncrWiFi.Tests
 			Assert.Contains(string.Format(MyStrings.genString(tLocString.SyncStatusFilesAdded), 7), Status());
 
 			DateTime written = File.GetLastWriteTimeUtc(Path.Combine(music, "Ann Arbor", "Sunrise", "01 Morning Light.mp3"));
-			Sync(phone);
+			Sync();
 			Assert.EndsWith(string.Format(MyStrings.genString(tLocString.SyncStatusFilesAdded), 0) + "\r\n" + string.Format(MyStrings.genString(tLocString.SyncStatusAlreadyOnDevice), 7)
 				+ "\r\n" + string.Format(MyStrings.genString(tLocString.SyncStatusDeleted), 0) + "\r\n" + MyStrings.genString(tLocString.FinishedSync) + "\r\n", Status());
 			Assert.Equal(written, File.GetLastWriteTimeUtc(Path.Combine(music, "Ann Arbor", "Sunrise", "01 Morning Light.mp3")));
@@ -175,7 +175,7 @@ namespace iSyncrWiFi.Tests
 			});
 			Choose(_form._playlists, "Chill");
 			OnForm(() => _form._removeMusic.Checked = true);
-			Sync(phone);
+			Sync();
 			Assert.False(Directory.Exists(Path.Combine(phone, "Syncr", "Old Band")));
 			Assert.True(File.Exists(Path.Combine(phone, "Syncr", "phone.db")));
 			Assert.True(File.Exists(Path.Combine(phone, "Syncr", "Cy Dale", "Indoors", "01 Quiet Room.mp3")));
@@ -200,7 +200,7 @@ namespace iSyncrWiFi.Tests
 				_form._uploadPlaylist.Text = "From My Phone";
 				return true;
 			});
-			Sync(phone);
+			Sync();
 			Assert.Equal("from the phone", File.ReadAllText(Path.Combine(host, "taken.mp3")));
 			Assert.False(File.Exists(Path.Combine(phone, "AmazonMP3", "taken.mp3")));
 			string xml = File.ReadAllText(_library.XmlPath);
