@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -67,6 +68,23 @@ namespace iSyncrWiFi.Tests
 			string copy = Path.Combine(Root, "big-library.xml");
 			File.WriteAllText(copy, xml);
 			return copy;
+		}
+
+		/// <summary>
+		/// Points the player stand-in at that library, then waits until TuneHelper holds no other
+		/// one open: connections of an earlier class may still be ending, and while any of them
+		/// keeps the player open, a new connection is served the library it was opened with.
+		/// </summary>
+		public static void Serve(string xmlPath)
+		{
+			Environment.SetEnvironmentVariable("ITUNES_LIBRARY_XML", xmlPath);
+			var end = DateTime.Now.AddSeconds(30);
+			string open;
+			while ((open = TuneHelper.GetXMLPathg()) != "" && open != xmlPath)
+			{
+				Assert.True(DateTime.Now < end, "the player is still open on " + open);
+				Thread.Sleep(50);
+			}
 		}
 
 		public static byte[] Content(int size)

@@ -100,7 +100,7 @@ namespace iSyncrWiFi.Tests
 		[Fact]
 		public void ARatingReplacesTheEntryOfItsSongAndAnUnchangedOneStaysSingle()
 		{
-			Environment.SetEnvironmentVariable("ITUNES_LIBRARY_XML", new TestLibrary().XmlPath);
+			TestLibrary.Serve(new TestLibrary().XmlPath);
 			SongInfo song = Song("Artist", "Album", 3);
 			song.Rating = 2;
 			var ratings = new RatingStorage(_storage);

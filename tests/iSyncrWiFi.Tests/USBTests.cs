@@ -54,7 +54,7 @@ namespace iSyncrWiFi.Tests
 
 		public USBTests()
 		{
-			Environment.SetEnvironmentVariable("ITUNES_LIBRARY_XML", _library.XmlPath);
+			TestLibrary.Serve(_library.XmlPath);
 		}
 
 		private static T OnForm<T>(Func<T> read)
@@ -212,7 +212,7 @@ namespace iSyncrWiFi.Tests
 		public void TheTrialCopiesAtMostItsCapOfAList()
 		{
 			string big = _library.AddBigPlaylist("Big", Utilities.MAXIMUM_FREE_SONGS + 5);
-			Environment.SetEnvironmentVariable("ITUNES_LIBRARY_XML", big);
+			TestLibrary.Serve(big);
 			string phone = Plug("Trial Phone");
 			try
 			{

@@ -41,8 +41,7 @@ namespace iSyncrWiFi.Tests
 					_listener = new SocketListener(settings);
 					_listener.StartListening(_port);
 				}
-				// The player stand-in opens the library this names when a connection first needs it.
-				Environment.SetEnvironmentVariable("ITUNES_LIBRARY_XML", _library.XmlPath);
+				TestLibrary.Serve(_library.XmlPath);
 			}
 		}
 
