@@ -1,3 +1,4 @@
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("iSyncrWiFi.Tests")]
+[assembly: System.Reflection.AssemblyVersion(iSyncrWiFi.DRAVONOSettings.APIVersion)]

@@ -330,7 +330,7 @@ namespace iSyncrWiFi
                                     if (IsPodcastsPlaylist(p.Name) && supportUnplayed)
 									{
                                         // create a new playlist to hold not played podcasts
-										iTunesPlaylist itp2 = new iTunesPlaylist("Unplayed Audio Podcasts", iTunesPlaylistType.NotSmart, -1, -1);
+										iTunesPlaylist itp2 = new iTunesPlaylist("Unplayed Audio Podcasts", iTunesPlaylistType.UnplayedAudioPodcasts, -1, -1);
 										rets.Add(itp2);
 									}
 								}

@@ -130,6 +130,12 @@ namespace iTunesLib
             dict.SetString("Track Type", "File");
             dict.SetString("Location", url);
             _tracks.Set(id.ToString(CultureInfo.InvariantCulture), dict.Element);
+            // The library playlist holds every track and the Music playlist every music track;
+            // a file added here is always music.
+            foreach (var playlist in _playlists.Elements("dict").Select(e => new PDict(e)).Where(p => p.GetBool("Master") || p.GetBool("Music")))
+            {
+                Playlist.Append(playlist, dict);
+            }
             return dict;
         }
 
@@ -329,6 +335,19 @@ namespace iTunesLib
             Dict.Element.Remove();
             App.Save();
         }
+
+        internal static void Append(PDict playlist, PDict track)
+        {
+            var items = playlist.Value("Playlist Items");
+            if (items == null)
+            {
+                items = new XElement("array");
+                playlist.Set("Playlist Items", items);
+            }
+            var entry = new PDict(new XElement("dict"));
+            entry.Set("Track ID", new XElement("integer", track.GetLong("Track ID")));
+            items.Add(entry.Element);
+        }
     }
 
     internal class LibraryPlaylist : Playlist, IITLibraryPlaylist
@@ -381,7 +400,7 @@ namespace iTunesLib
             }
             lock (App)
             {
-                _append(App.AddTrackFile(filePath));
+                Append(Dict, App.AddTrackFile(filePath));
                 App.Save();
             }
             return new OperationStatus();
@@ -392,23 +411,10 @@ namespace iTunesLib
             var track = (Track)iTrackToAdd;
             lock (App)
             {
-                _append(track.Dict);
+                Append(Dict, track.Dict);
                 App.Save();
             }
             return new Track(App, track.Dict, this, Tracks.Count);
-        }
-
-        private void _append(PDict track)
-        {
-            var items = Dict.Value("Playlist Items");
-            if (items == null)
-            {
-                items = new XElement("array");
-                Dict.Set("Playlist Items", items);
-            }
-            var entry = new PDict(new XElement("dict"));
-            entry.Set("Track ID", new XElement("integer", track.GetLong("Track ID")));
-            items.Add(entry.Element);
         }
     }
 

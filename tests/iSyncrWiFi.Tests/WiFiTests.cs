@@ -158,10 +158,11 @@ namespace iSyncrWiFi.Tests
 					Assert.Equal(4, (int)lists["Road Trip"]["TrackCount"]);
 					Assert.Equal((int)iTunesPlaylistType.Smart, (int)lists["Top Rated"]["Type"]);
 					Assert.False(lists["Unplayed Audio Podcasts"].ToObject<JObject>().ContainsKey("TrackCount"));
+					var unplayedType = (iTunesPlaylistType)(int)lists["Unplayed Audio Podcasts"]["Type"];
 
 					Assert.Equal(new[] { "Noon Walk", "Open Road", "Slow River" }, Playlist3(phone, "Road Trip", iTunesPlaylistType.NotSmart, 1).Select(s => s.Name));
 					// This path sends a blank record for every podcast it scans, then the unplayed ones.
-					List<ServerSong> unplayed = Playlist3(phone, "Unplayed Audio Podcasts", iTunesPlaylistType.UnplayedAudioPodcasts, 0);
+					List<ServerSong> unplayed = Playlist3(phone, "Unplayed Audio Podcasts", unplayedType, 0);
 					Assert.Equal(new[] { "", "", "", "", "Episode 3", "Episode 4" }, unplayed.Select(s => s.Name));
 				}
 			}
@@ -307,6 +308,7 @@ namespace iSyncrWiFi.Tests
 
 				phone.Command(Commands.DoesTrackExist, record);
 				Assert.Equal(1, phone.Reply(Commands.DoesTrackExist)[0]);
+				Assert.Contains("Bought", Playlist3(phone, "Library", iTunesPlaylistType.Library, 0).Select(s => s.Name));
 			}
 			string saved = Path.Combine(DRAVONOSettings.Singleton.AmazonPath, "New Band", "First", "01 - Bought.mp3");
 			Assert.Equal(song, File.ReadAllBytes(saved));
