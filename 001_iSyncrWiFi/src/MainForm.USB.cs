@@ -330,7 +330,37 @@ namespace iSyncrWiFi
 				{
 					_deviceChooser.SelectedItem = chosen;
 				}
+				else if (chosen != null)
+				{
+					_showNoDevice();
+				}
 			});
+		}
+
+		/// <summary>
+		/// The open device left and the worker closed it: the window shows what it shows at a
+		/// start with no device.
+		/// </summary>
+		private void _showNoDevice()
+		{
+			_usbSettings = null;
+			_syncButton.Enabled = false;
+			foreach (ListBox box in new[] { _playlists, _artists, _albums, _genres, _podcasts })
+			{
+				box.Items.Clear();
+			}
+			foreach (CheckBox box in new[] { _syncOnlyChecked, _syncAlbumArt, _removeMusic, _unplayed, _shouldUpload, _deleteAfterUpload })
+			{
+				box.Checked = false;
+			}
+			foreach (TextBox box in new[] { _folderName, _uploadPath, _uploadPlaylist })
+			{
+				box.Text = "";
+			}
+			_newestOldest.SelectedIndex = -1;
+			_episodes.Value = _episodes.Minimum;
+			_freeSpace.Text = "";
+			_capacity.Value = 0;
 		}
 
 		public void USBDeviceConnected(USBDeviceInfo deviceConnected)

@@ -20,7 +20,8 @@ namespace iSyncrWiFi
 		private iDeviceEventMonitor _monitor;
 		private iDeviceStorage _storage;
 		private USBSettings _settings;
-		private readonly string _settingsPath = DRAVONOSettings.TMP_FOLDER + "\\settings.xml";
+		private string _deviceName;
+		private string _settingsPath;
 
 		public bool resetFinished = true;
 
@@ -185,8 +186,8 @@ namespace iSyncrWiFi
 		}
 
 		/// <summary>
-		/// Lists the devices to the monitor; the one that arrived, or the only one, is reported as
-		/// connected unless a sync is running.
+		/// Closes the open device once it is no longer connected, lists the devices to the monitor;
+		/// the one that arrived, or the only one, is reported as connected unless a sync is running.
 		/// </summary>
 		private void _loadDevices(string arrived)
 		{
@@ -196,6 +197,11 @@ namespace iSyncrWiFi
 			}
 
 			List<USBDeviceInfo> devices = _devices();
+			if (_storage != null && !devices.Exists(d => d.Name == _deviceName))
+			{
+				Logger.Log("Closing the device that left: " + _deviceName);
+				_closeStorage();
+			}
 			_monitor.USBDevicesChanged(devices.ToArray());
 			USBDeviceInfo connected = devices.Count == 1 ? devices[0] : null;
 			if (arrived != null)
@@ -243,13 +249,15 @@ namespace iSyncrWiFi
 				return;
 			}
 
+			// Each device keeps its settings file here between sessions, since saveSettings pushes
+			// only some changes to the device; the device's own file is read when there is none.
+			_deviceName = deviceName;
+			_settingsPath = DRAVONOSettings.TMP_FOLDER + "\\" + Utilities.CleanseForFileSystem(deviceName) + " settings.xml";
 			Directory.CreateDirectory(DRAVONOSettings.TMP_FOLDER);
-			if (File.Exists(_settingsPath))
+			if (!File.Exists(_settingsPath))
 			{
-				File.Delete(_settingsPath);
+				_storage.pull(USBSettings.SETTINGS_PHONE_PATH, _settingsPath, true);
 			}
-
-			_storage.pull(USBSettings.SETTINGS_PHONE_PATH, _settingsPath, true);
 			_settings = new USBSettings(_settingsPath);
 			if (ui != null)
 			{

@@ -208,6 +208,54 @@ namespace iSyncrWiFi.Tests
 			Assert.Contains("taken.mp3</string>", xml);
 		}
 
+		private static string[] Chosen(ListBox box)
+		{
+			return OnForm(() => box.SelectedItems.Cast<object>().Select(i => i.ToString()).ToArray());
+		}
+
+		/// <summary>Takes a phone out and waits until the window no longer lists it.</summary>
+		private static void Unplug(string name)
+		{
+			Directory.Move(Path.Combine(_devices, name), Path.Combine(_library.Root, "staging-" + name));
+			Until(() => !_form._deviceChooser.Items.Contains(name));
+		}
+
+		[Fact]
+		public void APhoneKeepsItsListsAndOptionsWhenItComesBackAndAnotherHasItsOwn()
+		{
+			Plug("Keeping Phone");
+			Choose(_form._playlists, "Chill", "Road Trip");
+			Choose(_form._artists, "Bo Carter");
+			OnForm(() => _form._syncAlbumArt.Checked = false);
+			Sync();
+
+			Plug("Second Phone");
+			Assert.Empty(Chosen(_form._playlists));
+			Assert.True(OnForm(() => _form._syncAlbumArt.Checked));
+
+			Unplug("Keeping Phone");
+			Plug("Keeping Phone");
+			Assert.Equal(new[] { "Road Trip", "Chill" }, Chosen(_form._playlists));
+			Until(() => _form._artists.SelectedItems.Count == 1);
+			Assert.Equal(new[] { "Bo Carter" }, Chosen(_form._artists));
+			Assert.False(OnForm(() => _form._syncAlbumArt.Checked));
+		}
+
+		[Fact]
+		public void AnOpenPhoneThatLeavesIsClosedAndNotSynced()
+		{
+			Plug("Leaving Phone");
+			Choose(_form._playlists, "Chill");
+			string before = Status();
+			Unplug("Leaving Phone");
+			Until(() => _form._usbSettings == null && !_form._syncButton.Enabled && _form._playlists.Items.Count == 0);
+
+			OnForm(() => { _form.Sync(); USBCore.SyncPlaylists(); return true; });
+			// The worker handles the sync request before the phone's return.
+			Plug("Leaving Phone");
+			Assert.DoesNotContain(MyStrings.genString(tLocString.FinishedSync), Status().Substring(before.Length));
+		}
+
 		[Fact]
 		public void TheTrialCopiesAtMostItsCapOfAList()
 		{
