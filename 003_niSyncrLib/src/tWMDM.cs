@@ -351,7 +351,8 @@ namespace n_iSyncrLib
             }
             else
             {
-                while (toCreate.Count > 0)
+                // A folder that could not be created ends the loop, with nothing below it created.
+                while (toCreate.Count > 0 && storage != null)
                 {
                     string name = (string)toCreate.Pop();
                     storage = storage.CreateFolder(name);

@@ -105,11 +105,7 @@ namespace n_iSyncrLib
             return;
         }
 
-        /// <summary>
-        /// Declared with new, so this hides object.ToString: a caller holding the device as object
-        /// gets the default text, not Name.
-        /// </summary>
-        public new virtual string ToString()
+        public override string ToString()
         {
             return Name;
         }

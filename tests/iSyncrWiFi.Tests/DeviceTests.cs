@@ -57,6 +57,7 @@ namespace iSyncrWiFi.Tests
 		{
 			string local = Path.Combine(_devices, "song.mp3");
 			File.WriteAllText(local, "0123456789");
+			File.WriteAllText(Path.Combine(_phone, "Music", "Taken"), "file");
 			tMTPStorage storage = Storage();
 			Assert.Equal(0, storage.push(local, "/Fresh/New/Deep/song.mp3", false));
 			Assert.True(storage.exists("/fresh/new/deep/song.mp3"));
@@ -67,6 +68,10 @@ namespace iSyncrWiFi.Tests
 			Assert.Equal(0, storage.pull("/Fresh/New/Deep/song.mp3", back, false));
 			Assert.Equal("0123456789", File.ReadAllText(back));
 			Assert.Equal("0123456789", File.ReadAllText(Path.Combine(_phone, "Fresh", "New", "Deep", "song.mp3")));
+			// A file stands where a folder is wanted: the push fails.
+			string list = Path.Combine(_devices, "list.m3u");
+			File.WriteAllText(list, "song.mp3");
+			Assert.NotEqual(0, storage.push(list, "/Music/Taken/Album/Disc/list.m3u", false));
 		}
 
 		[Fact]
