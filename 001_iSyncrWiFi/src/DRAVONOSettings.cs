@@ -556,12 +556,14 @@ namespace iSyncrWiFi
             try
             {
                 //Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders
-                RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders");
-                object o = key.GetValue("My Video");
-                if (o != null)
+                using (RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders"))
                 {
-                    string s = (string)o;
-                    return s + "\\Android";
+                    object o = key.GetValue("My Video");
+                    if (o != null)
+                    {
+                        string s = (string)o;
+                        return s + "\\Android";
+                    }
                 }
             }
             catch (Exception ex101)
@@ -632,6 +634,7 @@ namespace iSyncrWiFi
                                 this.TryWriteKey<string>(wregKey, DRAVONOSettings.MD5HashedPasswordKey, md5hashedPassword);
                                 wregKey.DeleteValue(DRAVONOSettings.PlainTextPasswordKey);
                             }
+                            wregKey.Close();
                         }
 
                         this._sha512Password = TryReadKey<string>(regKey, DRAVONOSettings.SHA512HashedPasswordKey, this._sha512Password);
@@ -657,7 +660,7 @@ namespace iSyncrWiFi
                         this._trialLicenseLastTimeSeenInDays = TryReadLongKey(regKey, DRAVONOSettings.TrialLicenseFileSeenKey, 0);
                         this._launchCount = TryReadKey<int>(regKey, DRAVONOSettings.LaunchCountKey, DRAVONOSettings.DefaultLaunchCount);
                         this._showDetectDuplicate = TryReadKey(regKey, DRAVONOSettings.DetectDuplicateIgnoreKey, true);
-
+                        regKey.Close();
                     }
                 }
                 catch (Exception ex2)
@@ -700,6 +703,7 @@ namespace iSyncrWiFi
                             this.TryWriteKey(regKey, DRAVONOSettings.TrialLicenseFileSeenKey, this._trialLicenseLastTimeSeenInDays);
                         this.TryWriteKey<int>(regKey, DRAVONOSettings.LaunchCountKey, this._launchCount);
                         this.TryWriteKey<bool>(regKey, DRAVONOSettings.DetectDuplicateIgnoreKey, this._showDetectDuplicate);
+                        regKey.Close();
                     }
                 }
                 catch (Exception)

@@ -2707,35 +2707,35 @@ namespace iSyncrWiFi
                 case tLocString.NoPlayInformation:
                     if (mLanguage.Equals("ja"))
                     {
-                        outString = NoPlaylistInformation_JA;
+                        outString = NoPlayInformation_JA;
                     }
                     else if (mLanguage.Equals("ru"))
                     {
-                        outString = NoPlaylistInformation_RU;
+                        outString = NoPlayInformation_RU;
                     }
                     else if (mLanguage.Equals("ko"))
                     {
-                        outString = NoPlaylistInformation_KO;
+                        outString = NoPlayInformation_KO;
                     }
                     else if (mLanguage.Equals("es"))
                     {
-                        outString = NoPlaylistInformation_ES;
+                        outString = NoPlayInformation_ES;
                     }
                     else if (mLanguage.Equals("de"))
                     {
-                        outString = NoPlaylistInformation_DE;
+                        outString = NoPlayInformation_DE;
                     }
                     else if (mLanguage.Equals("pt"))
                     {
-                        outString = NoPlaylistInformation_PT;
+                        outString = NoPlayInformation_PT;
                     }
                     else if (mLanguage.Equals("fr"))
                     {
-                        outString = NoPlaylistInformation_FR;
+                        outString = NoPlayInformation_FR;
                     }
                     else
                     {
-                        outString = NoPlaylistInformation;
+                        outString = NoPlayInformation;
                     }
                     // Two trailing Returns are added, the same padding as NoBookmarkInformation.
                     outString = outString + Return + Return;
@@ -2777,35 +2777,35 @@ namespace iSyncrWiFi
                 case tLocString.NoPlaylistInformation:
                     if (mLanguage.Equals("ja"))
                     {
-                        outString = NoPlayInformation_JA;
+                        outString = NoPlaylistInformation_JA;
                     }
                     else if (mLanguage.Equals("ru"))
                     {
-                        outString = NoPlayInformation_RU;
+                        outString = NoPlaylistInformation_RU;
                     }
                     else if (mLanguage.Equals("ko"))
                     {
-                        outString = NoPlayInformation_KO;
+                        outString = NoPlaylistInformation_KO;
                     }
                     else if (mLanguage.Equals("es"))
                     {
-                        outString = NoPlayInformation_ES;
+                        outString = NoPlaylistInformation_ES;
                     }
                     else if (mLanguage.Equals("de"))
                     {
-                        outString = NoPlayInformation_DE;
+                        outString = NoPlaylistInformation_DE;
                     }
                     else if (mLanguage.Equals("pt"))
                     {
-                        outString = NoPlayInformation_PT;
+                        outString = NoPlaylistInformation_PT;
                     }
                     else if (mLanguage.Equals("fr"))
                     {
-                        outString = NoPlayInformation_FR;
+                        outString = NoPlaylistInformation_FR;
                     }
                     else
                     {
-                        outString = NoPlayInformation;
+                        outString = NoPlaylistInformation;
                     }
                     break;
                 case tLocString.iTunesIsClueless:

@@ -280,7 +280,7 @@ namespace iSyncrWiFi
         private static readonly string RecievingShortText_DE = "Erhalte  {0}";
         private static readonly string ErrorOpeningiTunesNotification_DE = "iTunes Fehler. Bitte vergewissere dich, dass iTunes ausgeführt wird und es keine offenen Dialoge gibt. Fehlermeldung:  {0}";
         private static readonly string PlaycountFailed_DE = "Abspielzählung konnten für einen oder mehrere Songs in deiner iTunes Bibliothek nicht aktualisiert werden. Warscheinlich handelt es sich dabei um nur lesbare Dateien; bitte prüfe deine Dateilizenzen.";
-        private static readonly string RatingsFailed_DE = "Abspielzählung konnten für einen oder mehrere Songs in deiner iTunes Bibliothek nicht aktualisiert werden. Warscheinlich handelt es sich dabei um nur lesbare Dateien; bitte prüfe deine Dateilizenzen.";
+        private static readonly string RatingsFailed_DE = "Bewertungen konnten für einen oder mehrere Songs in deiner iTunes Bibliothek nicht aktualisiert werden. Warscheinlich handelt es sich dabei um nur lesbare Dateien; bitte prüfe deine Dateilizenzen.";
         private static readonly string RunningInTray_DE = "iSyncr wird in der Taskleiste ausgeführt.";
         private static readonly string NoIPDetected_DE = "Fehler: Keine gültige IP Adresse gefunden.";
         private static readonly string LoadingiTunes_DE = "iTunes wird geladen ...";
@@ -771,7 +771,7 @@ namespace iSyncrWiFi
         private static readonly string RecievingText_JA = "{0} - {1} ({2}) を受信";
         private static readonly string RecievingShortText_JA = "{0} を受信";
         private static readonly string ErrorOpeningiTunesNotification_JA = "iTunes のエラー。iTunes が起動していること、またダイアログが開いていないことをお確かめください。エラー・コード：{0}";
-        private static readonly string PlaycountFailed_JA = "お使いの iTunes ライブラリで評価を更新できなかった楽曲があります。楽曲が読み込みのみだった可能性があります；ファイル・アクセス権限を確認してください。";
+        private static readonly string PlaycountFailed_JA = "お使いの iTunes ライブラリで再生回数を更新できなかった楽曲があります。楽曲が読み込みのみだった可能性があります；ファイル・アクセス権限を確認してください。";
         private static readonly string RatingsFailed_JA = "お使いの iTunes ライブラリでレートを更新できなかった楽曲があります。楽曲が読み込みのみだった可能性があります；ファイル・アクセス権限を確認してください。";
         private static readonly string RunningInTray_JA = "お使いのシステム・トレイで iSyncr が起動中です。";
         private static readonly string NoIPDetected_JA = "エラー：有効な IP アドレスが検出されませんでした。";
@@ -843,11 +843,7 @@ namespace iSyncrWiFi
         private static readonly string SyncStatus_JA = "同期ステータス：";
         private static readonly string SyncStatusFilesAdded_JA = "{0} ファイルが追加されました";
         private static readonly string SyncStatusAlreadyOnDevice_JA = "{0} ファイルは既にデバイス上にあります";
-        /// <summary>
-        /// This variant has no {0}. Composite formatting ignores unused arguments, so it formats
-        /// without error but shows no count.
-        /// </summary>
-        private static readonly string SyncStatusDeleted_JA = "ファイルおよびフォルダは消去されました";
+        private static readonly string SyncStatusDeleted_JA = "{0} ファイルおよびフォルダが消去されました";
         private static readonly string SyncStatusErrord_JA = "{0} ファイルにエラーがありました";
         private static readonly string SyncStatusDRM_JA = "{0} ファイルにコピーガードがかかっています";
         private static readonly string SyncStatusAudible_JA = "{0} ファイルは audible.com からのものです";
@@ -936,7 +932,7 @@ namespace iSyncrWiFi
         private static readonly string RecievingShortText_KO = "{0} 수신 중";
         private static readonly string ErrorOpeningiTunesNotification_KO = "iTunes 오류. iTunes가 실행되고 있어야 하며 열려있는 대화상자가 없도록 하십시오. 오류 코드: {0}";
         private static readonly string PlaycountFailed_KO = "iTunes 라이브러리에 한 개 이상의 곡에 대한 재생 횟수을 업데이트할 수 없었습니다. 이 곡들은 읽기 전용일 가능성이 큽니다. 귀하의 파일 사용 권한을 확인하십시오.";
-        private static readonly string RatingsFailed_KO = "iTunes 라이브러리에 한 개 이상의 곡에 대한 재생 횟수을 업데이트할 수 없었습니다. 이 곡들은 읽기 전용일 가능성이 큽니다. 귀하의 파일 사용 권한을 확인하십시오.";
+        private static readonly string RatingsFailed_KO = "iTunes 라이브러리에 한 개 이상의 곡에 대한 등급을 업데이트할 수 없었습니다. 이 곡들은 읽기 전용일 가능성이 큽니다. 귀하의 파일 사용 권한을 확인하십시오.";
         private static readonly string RunningInTray_KO = "iSyncr가 사용자 시스템 트레이에서 실행 중입니다.";
         private static readonly string NoIPDetected_KO = "오류: 유효한 IP 주소가 발견되지 않습니다.";
         private static readonly string LoadingiTunes_KO = "아이튠즈 로드...";
@@ -1102,7 +1098,7 @@ namespace iSyncrWiFi
         private static readonly string PlaycountFailed_PT = "Não pôde atualizar o número de reproduções de uma ou mais músicas da biblioteca de seu iTunes. Provavelmente essas músicas são apenas de leitura; por favor verifique as permissões dos arquivos.";
         private static readonly string RatingsFailed_PT = "Não pode atualizar as classficações de uma ou mais músicas da biblioteca de seu iTunes. Provavelmente essas músicas são apenas de leitura; por favor verifique as permissões dos arquivos.";
         private static readonly string RunningInTray_PT = "O iSyncr está sendo executado na bandeja de seu sistema.";
-        private static readonly string NoIPDetected_PT = "Erro: Endereço de IP inválido detectado.";
+        private static readonly string NoIPDetected_PT = "Erro: Nenhum endereço de IP válido detectado.";
         private static readonly string LoadingiTunes_PT = "Carregando iTunes...";
         private static readonly string SyncingPlaycountString_PT = "Sincronizando Informações Do Número De Preproduções";
         private static readonly string FinishedPlaycountString_PT = "Sincronização Das Informações Do Número De Reproduções Finalizada";

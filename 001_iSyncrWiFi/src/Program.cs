@@ -100,8 +100,8 @@ namespace iSyncrWiFi
                 //Get reference to the process
                 Process process = isyncrWifiProcesses[i];
 
-                //If the PID doesn't equal our current PID and if the processname equals iSyncr
-                if (process.Id != currentProcess.Id && process.ProcessName.Equals("iSyncr", StringComparison.Ordinal))
+                //If the PID doesn't equal our current PID and if the processname equals iSyncrWiFi
+                if (process.Id != currentProcess.Id && process.ProcessName.Equals("iSyncrWiFi", StringComparison.Ordinal))
                 {
                     //Kill it!
                     process.Kill();

@@ -173,9 +173,10 @@ namespace iSyncrWiFi
                 throw new Exception("Invalid data length in _Receive().");
             }
 
-            int originalReadTimeout = _sock.ReceiveTimeout;
+            int originalReadTimeout = 0;
             if (_sock != null)
             {
+                originalReadTimeout = _sock.ReceiveTimeout;
                 // A timeout of 0 makes Receive block without limit.
                 _sock.ReceiveTimeout = 0;
             }
@@ -204,7 +205,10 @@ namespace iSyncrWiFi
             }
             finally
             {
-                _sock.ReceiveTimeout = originalReadTimeout;
+                if (_sock != null)
+                {
+                    _sock.ReceiveTimeout = originalReadTimeout;
+                }
             }
         }
 

@@ -147,6 +147,15 @@ namespace iSyncrWiFi
 					}
 					else
 					{
+						try
+						{
+							// The connection is accepted only to be closed, so the client is refused.
+							this._mainSocket.EndAccept(async).Close();
+						}
+						catch (Exception ex)
+						{
+							Logger.Log(ex.Message);
+						}
 						Console.Write("Max Number Of Clients. Connection Refused");
 					}
 				}
@@ -210,6 +219,7 @@ namespace iSyncrWiFi
 					_mainSocket = null;
 					_servers = null;
 					_isListening = false;
+					_disposed = true;
 				}
 			}
             // Also set from the finalizer, which skips managed cleanup.

@@ -891,7 +891,7 @@ namespace iSyncrWiFi
             catch (Exception e)
             {
                 Logger.Log(e);
-                WriteToSocket(Commands.SendSongsInPlaylist2, new byte[0]);
+                WriteToSocket(Commands.SendSongsInPlaylist3, new byte[0]);
                 throw e;
             }
 
@@ -1096,6 +1096,10 @@ namespace iSyncrWiFi
                 _sock.Receive(_lenBinary);
                 inputLen = SafeBitConverter.ToInt64(_lenBinary, 0);
                 Logger.Log(string.Format("Recieve Password 8 Length {0}", inputLen));
+                if (inputLen > MaxPasswordLength)
+                {
+                    throw new InvalidDataException("ReceivePassword requires a password.");
+                }
                 byte[] passData = _sock.ReceiveLazy(inputLen);
                 String pass = new String(Encoding.UTF8.GetChars(passData));
                 Logger.Log(_threadNumber, "User Password = '*****'");
@@ -1302,27 +1306,29 @@ namespace iSyncrWiFi
             int bufferSize = (int)Math.Min(fileSize - fileOffset, 1024 * 1024);
             byte[] buffer = new byte[bufferSize];
 
-            FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-            fs.Seek(fileOffset, SeekOrigin.Begin);
-            BinaryReader reader = new BinaryReader(fs);
-            if (fileSize > 0)
+            using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (BinaryReader reader = new BinaryReader(fs))
             {
-                MainForm.SetProgress((double)fileOffset / fileSize);
-            }
-
-            while (fileOffset < fileSize)
-            {
-                int toRead = (int)Math.Min(fileSize - fileOffset, bufferSize);
-                reader.Read(buffer, 0, toRead);
-                _sock._Send(buffer, toRead);
-                fileOffset += toRead;
-                if (DRAVONOSettings.Singleton.Verbose)
-                {
-                    Logger.Log(_threadNumber, string.Format("Sent {0} bytes. Offset = {1}", toRead, fileOffset));
-                }
+                fs.Seek(fileOffset, SeekOrigin.Begin);
                 if (fileSize > 0)
                 {
                     MainForm.SetProgress((double)fileOffset / fileSize);
+                }
+
+                while (fileOffset < fileSize)
+                {
+                    int toRead = (int)Math.Min(fileSize - fileOffset, bufferSize);
+                    reader.Read(buffer, 0, toRead);
+                    _sock._Send(buffer, toRead);
+                    fileOffset += toRead;
+                    if (DRAVONOSettings.Singleton.Verbose)
+                    {
+                        Logger.Log(_threadNumber, string.Format("Sent {0} bytes. Offset = {1}", toRead, fileOffset));
+                    }
+                    if (fileSize > 0)
+                    {
+                        MainForm.SetProgress((double)fileOffset / fileSize);
+                    }
                 }
             }
         }
@@ -1778,7 +1784,7 @@ namespace iSyncrWiFi
             }
             catch (Exception e)
             {
-                WriteToSocket(Commands.ReceiveAmazonMp3, BitHelper.Encode(false));
+                WriteToSocket(Commands.DoesTrackExist, BitHelper.Encode(false));
                 throw e;
             }
         }

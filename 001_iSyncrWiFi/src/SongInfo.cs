@@ -899,8 +899,7 @@ namespace iSyncrWiFi
 
         /// <summary>
         /// Remembers the settings used for the cached paths. When the folder style or name changes,
-        /// the cached paths are dropped so they get rebuilt. The stored values are not updated, so
-        /// the caches are dropped again on each later call that differs.
+        /// the cached paths are dropped so they get rebuilt, and the new values are remembered.
         /// </summary>
         private void _ensureSettings(USBSettings settings)
         {
@@ -910,6 +909,8 @@ namespace iSyncrWiFi
                 _settingsFolderName = settings.MusicFolderName;
             } else if (_settingsFolderStyle != settings.SyncFolderStyle || _settingsFolderName != settings.MusicFolderName)
             {
+                _settingsFolderStyle = settings.SyncFolderStyle;
+                _settingsFolderName = settings.MusicFolderName;
                 _folderPath = null;
                 _toPath = null;
                 _m3uPath = null;

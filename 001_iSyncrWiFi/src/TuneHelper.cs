@@ -434,6 +434,10 @@ namespace iSyncrWiFi
 					}
 				}
 			}
+			catch (COMException)
+			{
+				throw;
+			}
 			catch (Exception)
 			{
 				ip = null;
@@ -441,11 +445,12 @@ namespace iSyncrWiFi
 
 			if (ip != null)
 			{
+                bool shuffle = false;
                 try
                 {
                     // Shuffle is switched off so that play order follows the playlist's own order
-                    // while paging. It is turned back on after the loop when it was on at entry.
-                    bool shuffle = ip.Shuffle;
+                    // while paging. It is turned back on in the finally when it was on at entry.
+                    shuffle = ip.Shuffle;
                     if (shuffle)
                     {
                         ip.Shuffle = false;
@@ -505,10 +510,6 @@ namespace iSyncrWiFi
                             }
                         }
                     }
-                    if (shuffle)
-                    {
-                        ip.Shuffle = shuffle;
-                    }
                 }
                 catch (SocketException ex)
                 {
@@ -525,6 +526,13 @@ namespace iSyncrWiFi
                 catch (Exception ex)
                 {
                     Logger.Log(index, "Swallowing Exception getting tracks from playlist: " + ex.ToString());
+                }
+                finally
+                {
+                    if (shuffle)
+                    {
+                        ip.Shuffle = shuffle;
+                    }
                 }
 			}
 
@@ -1940,7 +1948,7 @@ namespace iSyncrWiFi
 			{
 				if (ex.ErrorCode == TrackIsNotModifiable)
 				{
-					return false;
+					return true;
 				}
 
 				Logger.Log(ex.ToString());
@@ -2008,7 +2016,7 @@ namespace iSyncrWiFi
 			{
 				if (ex.ErrorCode == TrackIsNotModifiable)
 				{
-					return false;
+					return true;
 				}
 
 				Logger.Log(ex.ToString());
@@ -2028,7 +2036,8 @@ namespace iSyncrWiFi
         {
 			try
 			{
-                return File.ReadAllBytes(_copyAlbumArtToFile(si, highID, lowID));
+                String path = _copyAlbumArtToFile(si, highID, lowID);
+                return path.Length == 0 ? new Byte[0] : File.ReadAllBytes(path);
 			}
 			catch (KeyNotFoundException)
 			{
@@ -2050,7 +2059,7 @@ namespace iSyncrWiFi
                 {
                     Logger.Log(String.Format("Track not found by ID: {0} / {1}", highID, lowID));
                     // An empty path means there is no track or no artwork. _GetAlbumArt then
-                    // passes this empty path straight to File.ReadAllBytes.
+                    // answers no bytes.
                     return "";
                 }
 

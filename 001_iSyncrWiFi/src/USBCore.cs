@@ -159,7 +159,10 @@ namespace iSyncrWiFi
 		public static void SetUI(iUI ui)
 		{
 			_ui = ui;
-			_worker.setUI(ui);
+			if (_worker != null)
+			{
+				_worker.setUI(ui);
+			}
 		}
 
 		public static void Init()

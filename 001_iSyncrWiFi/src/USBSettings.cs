@@ -892,9 +892,12 @@ namespace iSyncrWiFi
 				if (_altered2)
 				{
 					Logger.Log("Saving Settings");
-					// The push result is ignored; _altered2 is cleared even if the push failed.
-					storage.push(localPath, SETTINGS_PHONE_PATH, true);
-					_altered2 = false;
+					// _altered2 is cleared only when the push succeeded, so a failed push is tried
+					// again on the next save.
+					if (storage.push(localPath, SETTINGS_PHONE_PATH, true) == (int)tStorageReturnValues.success)
+					{
+						_altered2 = false;
+					}
 				}
 			}
 

@@ -107,7 +107,7 @@ namespace iSyncrWiFi
             // last step. For example, 1572864 gives 1536 and then 1.5, so the result is "1.50 MB".
             // An input of 5 gives "5.00 B", and a negative input never enters the loop. From 1024
             // TB upward i reaches 5, past the end of Suffix.
-            for (i = 0; (int)(bytes / 1024) > 0; i++, bytes /= 1024)
+            for (i = 0; (bytes / 1024) > 0; i++, bytes /= 1024)
             {
                 dblSByte = bytes / 1024.0;
             }
@@ -264,11 +264,10 @@ namespace iSyncrWiFi
         /// <returns></returns>
         public static bool isKnownMusicFileType(string filePath)
         {
-            // Matches on suffix only, ordinal to the culture's rules, with the first hit returning
-            // true.
+            // Matches on suffix only, ignoring case, with the first hit returning true.
             foreach (string ext in Utilities.MUSIC_EXTENSIONS)
             {
-                if (filePath.EndsWith(ext))
+                if (filePath.EndsWith(ext, StringComparison.OrdinalIgnoreCase))
                     return true;
             }
 

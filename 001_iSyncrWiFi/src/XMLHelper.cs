@@ -101,7 +101,7 @@ namespace iSyncrWiFi
         /// <returns></returns>
         public string[] GetSettingOld2(string xPath, string[] defaultValue)
         {
-            // defaultValue is never used. A missing or empty setting returns an empty array.
+            // A missing or empty setting returns defaultValue.
             string data = GetSetting(xPath, "");
             List<string> ret = new List<string>();
             if (data != "")
@@ -113,7 +113,7 @@ namespace iSyncrWiFi
                 }
             }
 
-            return ret.ToArray();
+            return data == "" ? defaultValue : ret.ToArray();
         }
 
 
@@ -130,7 +130,7 @@ namespace iSyncrWiFi
                 }
             }
 
-            return ret.ToArray();
+            return data == "" ? defaultValue : ret.ToArray();
         }
 
         
@@ -170,13 +170,14 @@ namespace iSyncrWiFi
                 }
             }
 
-            return ret.ToArray();
+            return data == "" ? defaultValue : ret.ToArray();
         }
 
         /// <summary>
         /// Old layout: repeating triples of name, type and number. If a type fails to parse, the
         /// previous playlist's type (or Unknown) is kept. A non-numeric third part throws out of
-        /// the method. An empty name was removed by the split, which shifts every later field.
+        /// the method. Empty parts are kept, so an empty name keeps its place; the empty part
+        /// after the last delimiter is a name without a type and is dropped.
         /// </summary>
         public iTunesPlaylist[] GetSettingOld2(string xPath, iTunesPlaylist[] defaultValue)
         {
@@ -187,7 +188,7 @@ namespace iSyncrWiFi
                 string name = null;
                 bool gotType = false;
                 iTunesPlaylistType type = iTunesPlaylistType.Unknown;
-                string[] parts = data.Split(new string[] { BAD_OLD_DELIM }, StringSplitOptions.RemoveEmptyEntries);
+                string[] parts = data.Split(new string[] { BAD_OLD_DELIM }, StringSplitOptions.None);
                 foreach (string b in parts)
                 {
                     if (name == null)
@@ -221,7 +222,7 @@ namespace iSyncrWiFi
                 }
             }
 
-            return ret.ToArray();
+            return data == "" ? defaultValue : ret.ToArray();
         }
 
         /// <summary>
@@ -237,7 +238,7 @@ namespace iSyncrWiFi
                 string name = null;
                 bool gotType = false;
                 iTunesPlaylistType type = iTunesPlaylistType.Unknown;
-                string[] parts = data.Split(new string[] { NEW_DELIM }, StringSplitOptions.RemoveEmptyEntries);
+                string[] parts = data.Split(new string[] { NEW_DELIM }, StringSplitOptions.None);
                 foreach (string b in parts)
                 {
                     if (name == null)
@@ -271,7 +272,7 @@ namespace iSyncrWiFi
                 }
             }
 
-            return ret.ToArray();
+            return data == "" ? defaultValue : ret.ToArray();
         }
 
         /// <summary>
@@ -292,7 +293,6 @@ namespace iSyncrWiFi
 
         /// <summary>
         /// Writes the name, type and -1 triple that GetSetting(string, iTunesPlaylist[]) expects.
-        /// An empty name would shift the fields on read.
         /// </summary>
         public void PutSetting(string xPath, iTunesPlaylist[] value)
         {

@@ -398,7 +398,16 @@ namespace iSyncrWiFi
 
             if (!nonEmpty)
             {
-                Directory.Delete(folderPath, true);
+                try
+                {
+                    Directory.Delete(folderPath, true);
+                }
+                catch (Exception)
+                {
+                    // A file that could not be removed keeps the folder; the other folders are
+                    // still cleaned.
+                    nonEmpty = true;
+                }
             }
 
             return nonEmpty;

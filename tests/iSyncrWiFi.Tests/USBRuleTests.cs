@@ -48,6 +48,13 @@ namespace iSyncrWiFi.Tests
 			Assert.Equal("/Syncr/Artist/Album/song.mp3", Song("Artist", "Album", 10).getToPath(single));
 			Assert.Equal("/Syncr/Artist/Album/AlbumArt.jpg", Song("Artist", "Album", 10).getArtPath(single));
 			Assert.Equal("/Artist/Album/song.mp3", Song("Artist", "Album", 10).getM3UPath(single));
+			// A song follows the folder name when it changes and when it changes back.
+			SongInfo song = Song("Artist", "Album", 10);
+			Assert.Equal("/Syncr/Artist/Album/song.mp3", song.getToPath(single));
+			single.MusicFolderName = "Other";
+			Assert.Equal("/Other/Artist/Album/song.mp3", song.getToPath(single));
+			single.MusicFolderName = "Syncr";
+			Assert.Equal("/Syncr/Artist/Album/song.mp3", song.getToPath(single));
 
 			USBSettings android = Settings("android");
 			android.SyncFolderStyle = USBSettings.ANDROID_STYLE;

@@ -1,11 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using Xunit;
 
 namespace iSyncrWiFi.Tests
 {
-	/// <summary>The rules the WiFi jobs rest on: the library XML parser and the song records.</summary>
+	/// <summary>The rules the WiFi jobs rest on: the library XML parser, the song records and the socket.</summary>
 	public class WiFiRuleTests
 	{
 		[Fact]
@@ -51,6 +52,14 @@ namespace iSyncrWiFi.Tests
 			Assert.Equal(0x00000001FFFFFFFF, decoded.ID);
 			Assert.Equal("Name", decoded.Name);
 			Assert.Equal(1234, decoded.FileSize);
+		}
+
+		[Fact]
+		public void AReceiveOnAClosedSocketFailsWithASocketException()
+		{
+			var sock = new SafeSocket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+			sock.Close();
+			Assert.Throws<SocketException>(() => sock.ReceiveLazyNoTimeout(8));
 		}
 	}
 }

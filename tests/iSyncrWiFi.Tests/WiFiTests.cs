@@ -86,10 +86,48 @@ namespace iSyncrWiFi.Tests
 				Assert.False(phone.Login("not the hash"));
 				Assert.Throws<EndOfStreamException>(() => phone.Read(1));
 			}
+			// A password longer than any hash is refused before it is read.
+			using (var phone = new PhoneClient(_port))
+			{
+				phone.Command(Commands.ReceivePassword, new byte[0]);
+				phone.Read((int)phone.ReadInt64());
+				phone.Send(BitConverter.GetBytes(1L << 20));
+				Assert.Equal(0, phone.Reply(Commands.ReceivePassword)[0]);
+				Assert.Throws<EndOfStreamException>(() => phone.Read(1));
+			}
 			using (var phone = Phone())
 			{
 				phone.Command(Commands.SendPlaylistNames, new byte[0]);
 				Assert.Equal((byte)Commands.SendPlaylistNames, phone.ReadByte());
+			}
+		}
+
+		[Fact]
+		public void AClientPastTheLimitIsRefusedAndTheOthersStayServed()
+		{
+			int port = PhoneClient.FreePort();
+			var phones = new List<PhoneClient>();
+			using (var listener = new SocketListener(DRAVONOSettings.Singleton))
+			{
+				listener.StartListening(port);
+				try
+				{
+					for (int i = 0; i < 16; i++)
+					{
+						phones.Add(new PhoneClient(port));
+					}
+					using (var refused = new PhoneClient(port))
+					{
+						Assert.Throws<EndOfStreamException>(() => refused.Read(1));
+					}
+					phones[0].Send(new[] { (byte)Commands.IdentifyHost });
+					phones[0].Send(new byte[4]);
+					Assert.Equal((byte)Commands.IdentifyHost, phones[0].ReadByte());
+				}
+				finally
+				{
+					phones.ForEach(p => p.Dispose());
+				}
 			}
 		}
 
@@ -197,7 +235,17 @@ namespace iSyncrWiFi.Tests
 				Assert.Equal((byte)Commands.SocketSendFile1, phone.ReadByte());
 				Assert.Equal(size - 1000, phone.ReadInt64());
 				Assert.Equal(TestLibrary.Content((int)size).Skip(1000).ToArray(), phone.Read((int)(size - 1000)));
+				// Once the server answers the next command, the sent file is closed again.
+				phone.Send(new[] { (byte)Commands.IdentifyHost });
+				phone.Send(new byte[4]);
+				Assert.Equal((byte)Commands.IdentifyHost, phone.ReadByte());
+				phone.Read(phone.ReadInt32());
+				new FileStream(Path.Combine(_library.Root, "Ann Arbor/Sunrise/02 Noon Walk.mp3"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
 
+				// A track without art answers no bytes and the connection goes on.
+				phone.Command(Commands.SendAlbumArt, PhoneClient.PhoneSong(QuietRoom, "Quiet Room", "Cy Dale", "Indoors", "mp3", 4096 + 106));
+				phone.Send(BitConverter.GetBytes(0L));
+				Assert.Empty(phone.Reply(Commands.SendAlbumArt));
 				phone.Command(Commands.SendAlbumArt, PhoneClient.PhoneSong(NoonWalk, "Noon Walk", "Ann Arbor", "Sunrise", "mp3", size));
 				phone.Send(BitConverter.GetBytes(0L));
 				Assert.Equal("JPEG Ann Arbor/Sunrise", Encoding.ASCII.GetString(phone.Reply(Commands.SendAlbumArt)));

@@ -48,7 +48,10 @@ namespace Toolset.Controls
             // The measured height vertically centres the text in the row: in a 19-pixel row, text
             // 13 high starts 3 pixels below the top.
             SizeF size = e.Graphics.MeasureString(text, Font);
-            e.Graphics.DrawString(text, Font, new SolidBrush(ForeColor), new PointF(20, (e.Bounds.Y + (e.Bounds.Height - size.Height) / 2)));
+            using (Brush brush = new SolidBrush(ForeColor))
+            {
+                e.Graphics.DrawString(text, Font, brush, new PointF(20, (e.Bounds.Y + (e.Bounds.Height - size.Height) / 2)));
+            }
         }
     }
 }
