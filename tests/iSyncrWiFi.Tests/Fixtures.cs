@@ -166,6 +166,15 @@ namespace iSyncrWiFi.Tests
 			return BitConverter.ToInt64(Read(8), 0);
 		}
 
+		/// <summary>IdentifyHost, the one command without a length; returns the identifier.</summary>
+		public string Identify()
+		{
+			Send(new[] { (byte)Commands.IdentifyHost });
+			Send(new byte[4]);
+			Assert.Equal((byte)Commands.IdentifyHost, ReadByte());
+			return Encoding.UTF8.GetString(Read(ReadInt32()));
+		}
+
 		/// <summary>A reply written by WriteToSocket: command byte, 8-byte length, data.</summary>
 		public byte[] Reply(Commands expected)
 		{

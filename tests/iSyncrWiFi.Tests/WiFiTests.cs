@@ -67,10 +67,7 @@ namespace iSyncrWiFi.Tests
 		{
 			using (var phone = new PhoneClient(_port))
 			{
-				phone.Send(new[] { (byte)Commands.IdentifyHost });
-				phone.Send(new byte[4]);
-				Assert.Equal((byte)Commands.IdentifyHost, phone.ReadByte());
-				string identifier = Encoding.UTF8.GetString(phone.Read(phone.ReadInt32()));
+				string identifier = phone.Identify();
 				Assert.Equal(DRAVONOSettings.Singleton.Identifier, identifier);
 				Assert.StartsWith(DRAVONOSettings.Version + ":" + DRAVONOSettings.Singleton.HostName + ":", identifier);
 			}
@@ -120,9 +117,7 @@ namespace iSyncrWiFi.Tests
 					{
 						Assert.Throws<EndOfStreamException>(() => refused.Read(1));
 					}
-					phones[0].Send(new[] { (byte)Commands.IdentifyHost });
-					phones[0].Send(new byte[4]);
-					Assert.Equal((byte)Commands.IdentifyHost, phones[0].ReadByte());
+					phones[0].Identify();
 				}
 				finally
 				{
@@ -236,10 +231,7 @@ namespace iSyncrWiFi.Tests
 				Assert.Equal(size - 1000, phone.ReadInt64());
 				Assert.Equal(TestLibrary.Content((int)size).Skip(1000).ToArray(), phone.Read((int)(size - 1000)));
 				// Once the server answers the next command, the sent file is closed again.
-				phone.Send(new[] { (byte)Commands.IdentifyHost });
-				phone.Send(new byte[4]);
-				Assert.Equal((byte)Commands.IdentifyHost, phone.ReadByte());
-				phone.Read(phone.ReadInt32());
+				phone.Identify();
 				new FileStream(Path.Combine(_library.Root, "Ann Arbor/Sunrise/02 Noon Walk.mp3"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
 
 				// A track without art answers no bytes and the connection goes on.
