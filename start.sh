@@ -2,9 +2,9 @@
 # Starts the program under Mono (building it first when needed); under xvfb-run when there is no display.
 set -e
 cd "$(dirname "$0")"
-exe=001_iSyncrWiFi/bin/Debug/net48/iSyncrWiFi.exe
-if [ ! -f "$exe" ] || [ -n "$(find 001_iSyncrWiFi 003_niSyncrLib stubs -newer "$exe" \( -name '*.cs' -o -name '*.c' -o -name '*.csproj' -o -name '*.config' \) -print -quit)" ]; then
-  dotnet build 001_iSyncrWiFi/iSyncrWiFi.csproj -nologo -v q
+exe=iSyncrWiFi/bin/Debug/net48/iSyncrWiFi.exe
+if [ ! -f "$exe" ] || [ -n "$(find iSyncrWiFi 003_niSyncrLib stubs -newer "$exe" \( -name '*.cs' -o -name '*.c' -o -name '*.csproj' -o -name '*.config' \) -print -quit)" ]; then
+  dotnet build iSyncrWiFi/iSyncrWiFi.csproj -nologo -v q
 fi
 export MONO_IOMAP=all
 if [ -z "${DISPLAY:-}" ]; then
