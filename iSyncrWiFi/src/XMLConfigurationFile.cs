@@ -1,5 +1,0 @@
-using n_iSyncrLib;
-
-namespace iSyncrWiFi
-{
-}

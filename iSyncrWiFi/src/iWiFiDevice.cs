@@ -1,6 +1,0 @@
-using System.Net.Sockets;
-using n_iSyncrLib;
-
-namespace iSyncrWiFi
-{
-}

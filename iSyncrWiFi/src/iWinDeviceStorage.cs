@@ -1,6 +1,0 @@
-using n_iSyncrLib;
-
-
-namespace iSyncrWiFi
-{
-}
