@@ -111,7 +111,7 @@ namespace iSyncrWiFi
 			{
 				// This playlist is matched by its display name and built from podcast tracks
 				// ordered by PodcastSorter rather than read as a playlist.
-				if (playlist.name == "Unplayed Audio Podcasts")
+				if (playlist.name == SocketServer.UnplayedAudioPodcasts)
 				{
 					SortedList<IITFileOrCDTrack, SongInfo> songsList = new SortedList<IITFileOrCDTrack, SongInfo>(new SocketServer.PodcastSorter());
 

@@ -147,7 +147,7 @@ namespace iSyncrWiFi
 			List <byte> bytes = new List<byte>();
 		  byte[] encoded = Encoding.UTF8.GetBytes(s.ToCharArray());
       // The prefix is the UTF-8 byte count, not the character count: "é" gives length 2.
-      bytes.AddRange(SafeBitConverter.GetBytes((long)encoded.Length));
+      bytes.AddRange(SafeBitConverter.GetBytes(encoded.Length));
 			bytes.AddRange(encoded);
 			return bytes.ToArray();
 		}

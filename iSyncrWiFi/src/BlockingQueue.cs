@@ -45,8 +45,7 @@ namespace iSyncrWiFi
         /// <returns>The next message put on this queue.</returns>
         public object DequeueBlocking()
         {
-            // -1 is Timeout.Infinite for Monitor.Wait, so this call waits until a message arrives.
-            return DequeueBlocking(-1);
+            return DequeueBlocking(Timeout.Infinite);
         }
 
         /// <summary>
@@ -87,7 +86,7 @@ namespace iSyncrWiFi
         /// </summary>
         private bool Block(Queue syncQueue)
         {
-            return Block(syncQueue, -1);
+            return Block(syncQueue, Timeout.Infinite);
         }
 
         /// <summary>

@@ -153,7 +153,7 @@ namespace iSyncrWiFi
                     this._sha512Password = this.sha512HashWithSaltString(value);
                     
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
                     this._sha512Password = null;
                 }
@@ -566,7 +566,7 @@ namespace iSyncrWiFi
                     }
                 }
             }
-            catch (Exception ex101)
+            catch (Exception ex)
             {
             }
             return DefaultVideoPath;
@@ -663,9 +663,9 @@ namespace iSyncrWiFi
                         regKey.Close();
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    Logger.Log(ex2);
+                    Logger.Log(ex);
                 }
             }
         }

@@ -111,12 +111,12 @@ namespace iSyncrWiFi
             // The cache is built from the document on first use, so lookups by song ID see what
             // the device already holds.
             _loadRatingsCache();
-            // EnsureSongInfo2 runs between Open and Release, and the finally makes sure Release
+            // EnsureSongInfo runs between Open and Release, and the finally makes sure Release
             // runs even when it throws.
             TuneHelper.Open();
             try
             {
-                TuneHelper.EnsureSongInfo2(si);
+                TuneHelper.EnsureSongInfo(si);
             }
             finally
             {

@@ -9,7 +9,7 @@ namespace iSyncrWiFi
     class SafeSocket
     {
         private Socket _sock = null;
-        public const int FAILURE_PUSLE = 0;
+        public const int FAILURE_PULSE = 0;
         public const int SUCCESS_PULSE = 1;
         public const int KEEP_ALIVE_PULSE = 2;
 

@@ -719,12 +719,12 @@ namespace iSyncrWiFi
                             throw new Exception("Invalid playlist.");
                         }
                         Logger.Log(_threadNumber, string.Format("Track Count = {0}", numTracks));
-                        _sock.Send(new byte[] { (byte)1}); // Success!
-                        _sock.Send(BitHelper.Encode((long)numTracks)); // Unfiltered count
-                        _sock.Send(BitHelper.Encode((long)numTracks)); // Count of tracks that actually need to be sent
+                        _sock.Send(new byte[] { 1 }); // Success!
+                        _sock.Send(BitHelper.Encode(numTracks)); // Unfiltered count
+                        _sock.Send(BitHelper.Encode(numTracks)); // Count of tracks that actually need to be sent
                         foreach (SongInfo song in songs)
                         {
-                            TuneHelper.EnsureSongInfo2(song);
+                            TuneHelper.EnsureSongInfo(song);
                             if (DRAVONOSettings.Singleton.Verbose)
                             {
                                 Logger.Log(_threadNumber, string.Format("Sending file data for {0} - {1}", song.Album, song.Name));
@@ -770,9 +770,9 @@ namespace iSyncrWiFi
                             throw new Exception("Invalid playlist.");
                         }
                         Logger.Log(_threadNumber, string.Format("Track Count = {0}", numTracks));
-                        _sock.Send(new byte[] { (byte)1}); // Success!
-                        _sock.Send(BitHelper.Encode((long)numTracks)); // Unfiltered count
-                        _sock.Send(BitHelper.Encode((long)numTracks)); // Filtered count
+                        _sock.Send(new byte[] { 1 }); // Success!
+                        _sock.Send(BitHelper.Encode(numTracks)); // Unfiltered count
+                        _sock.Send(BitHelper.Encode(numTracks)); // Filtered count
                         break;
                     }
                 }
@@ -949,8 +949,8 @@ namespace iSyncrWiFi
                         _sock.Send(new byte[] { (byte)cmd });
                         List<SongInfo> songs = tunes.getSongsInPlaylist(playlist);
                         int numSongs = songs.Count;
-                        _sock.Send(BitHelper.Encode((long)numSongs)); // Success!
-                        _sock.Send(BitHelper.Encode((long)numSongs));
+                        _sock.Send(BitHelper.Encode(numSongs)); // Success!
+                        _sock.Send(BitHelper.Encode(numSongs));
                         
                         if (numSongs < 0)
                         {
@@ -960,7 +960,7 @@ namespace iSyncrWiFi
                         for (int i = songOffset; i < numSongs; i++)
                         {
                             SongInfo song = songs[i];
-                            TuneHelper.EnsureSongInfo2(song);
+                            TuneHelper.EnsureSongInfo(song);
                             if (DRAVONOSettings.Singleton.Verbose)
                             {
                                 Logger.Log(_threadNumber, string.Format("Sending file data for {0} - {1}", song.Album, song.Name));
@@ -993,8 +993,8 @@ namespace iSyncrWiFi
                 {
                     throw new Exception("Invalid playlist.");
                 }
-                _sock.Send(BitHelper.Encode((long)numTracks)); 
-                _sock.Send(BitHelper.Encode((long)numTracks)); 
+                _sock.Send(BitHelper.Encode(numTracks)); 
+                _sock.Send(BitHelper.Encode(numTracks)); 
                 Logger.Log(_threadNumber, string.Format("Track Count = {0}", numTracks));
 
                 iTunesPlaylist[] playlists2 = TuneHelper.GetPlaylistsg(true);
@@ -1044,8 +1044,8 @@ namespace iSyncrWiFi
                     throw new Exception("Invalid playlist.");
                 }
                 int totaltracks = numPodcastTracks + numTracks;
-                _sock.Send(BitHelper.Encode((long)(totaltracks))); // Unfiltered count
-                _sock.Send(BitHelper.Encode((long)(totaltracks))); // Filtered count
+                _sock.Send(BitHelper.Encode(totaltracks)); // Unfiltered count
+                _sock.Send(BitHelper.Encode(totaltracks)); // Filtered count
                 SortedList<IITFileOrCDTrack, SongInfo> podcastList = new SortedList<IITFileOrCDTrack, SongInfo>(new PodcastSorter());
                 TuneHelper.AddPodcastTracksg(audio, ref podcastList, 0, numPodcastTracks, _sock, _threadNumber, null);
 
@@ -1139,20 +1139,20 @@ namespace iSyncrWiFi
                 if(TuneHelper.UpdatePlayCountsg(incomingXml, _sock, null))
                 {
                     _last_iTunesUpdateTime = DateTime.Now;
-                    _sock.SendPulse(1); // Success!                    
+                    _sock.SendPulse(SafeSocket.SUCCESS_PULSE);
                 }
                 else
                 {
-                    _sock.SendPulse(0); // Fail
+                    _sock.SendPulse(SafeSocket.FAILURE_PULSE);
                 }
             }
             catch (InvalidDataException)
             {
-                _sock.SendPulse(1); // Success!
+                _sock.SendPulse(SafeSocket.SUCCESS_PULSE);
             }
             catch (Exception e)
             {
-                _sock.SendPulse(0); // Fail
+                _sock.SendPulse(SafeSocket.FAILURE_PULSE);
                 throw e;
             }
         }
@@ -1169,20 +1169,20 @@ namespace iSyncrWiFi
                 if (TuneHelper.UpdatePlaylistsg(incomingXml, _sock, null))
                 {
                     _last_iTunesUpdateTime = DateTime.Now;
-                    _sock.SendPulse(1); // Success!                    
+                    _sock.SendPulse(SafeSocket.SUCCESS_PULSE);
                 }
                 else
                 {
-                    _sock.SendPulse(0); // Fail
+                    _sock.SendPulse(SafeSocket.FAILURE_PULSE);
                 }
             }
             catch (InvalidDataException)
             {
-                _sock.SendPulse(1); // Success!
+                _sock.SendPulse(SafeSocket.SUCCESS_PULSE);
             }
             catch (Exception e)
             {
-                _sock.SendPulse(0); // Fail
+                _sock.SendPulse(SafeSocket.FAILURE_PULSE);
                 throw e;
             }
         }
@@ -1197,20 +1197,20 @@ namespace iSyncrWiFi
                 if (TuneHelper.UpdateBookmarksg(incomingXml, _sock, null))
                 {
                     _last_iTunesUpdateTime = DateTime.Now;
-                    _sock.SendPulse(1); // Success!                    
+                    _sock.SendPulse(SafeSocket.SUCCESS_PULSE);
                 }
                 else
                 {
-                    _sock.SendPulse(0); // Fail
+                    _sock.SendPulse(SafeSocket.FAILURE_PULSE);
                 }
             }
             catch (InvalidDataException)
             {
-                _sock.SendPulse(1); // Success!
+                _sock.SendPulse(SafeSocket.SUCCESS_PULSE);
             }
             catch (Exception e)
             {
-                _sock.SendPulse(0); // Fail
+                _sock.SendPulse(SafeSocket.FAILURE_PULSE);
                 throw e;
             }
         }
@@ -1225,20 +1225,20 @@ namespace iSyncrWiFi
                 if (TuneHelper.UpdateRatingsg(incomingXml, _sock, null))
                 {
                     _last_iTunesUpdateTime = DateTime.Now;
-                    _sock.SendPulse(1); // Success!                    
+                    _sock.SendPulse(SafeSocket.SUCCESS_PULSE);
                 }
                 else
                 {
-                    _sock.SendPulse(0); // Fail
+                    _sock.SendPulse(SafeSocket.FAILURE_PULSE);
                 }
             }
             catch (InvalidDataException)
             {
-                _sock.SendPulse(1); // Success!
+                _sock.SendPulse(SafeSocket.SUCCESS_PULSE);
             }
             catch (Exception e)
             {
-                _sock.SendPulse(0); // Fail
+                _sock.SendPulse(SafeSocket.FAILURE_PULSE);
                 throw e;
             }
         }
@@ -1887,7 +1887,7 @@ namespace iSyncrWiFi
         private void WriteToSocket(Commands c, byte[] data)
         {
             byte[] cmdData = { (byte)c };
-            byte[] lengthData = BitHelper.Encode((long)data.Length);
+            byte[] lengthData = BitHelper.Encode(data.Length);
 
             _sock.Send(cmdData);
             _sock.Send(lengthData);
@@ -1906,7 +1906,7 @@ namespace iSyncrWiFi
         private void WriteToSocket(bool b)
         {
             byte[] ByteData = new[] { (byte)(b ? 1 : 0) };
-            byte[] lengthData = BitHelper.Encode((long)ByteData.Length);
+            byte[] lengthData = BitHelper.Encode(ByteData.Length);
 
             _sock.Send(lengthData);
             _sock.Send(ByteData);

@@ -59,7 +59,7 @@ namespace iSyncrWiFi
 				// Open and Release are reference counted. Only the last Release frees the COM
 				// connection, and an unbalanced extra Release is logged and clamped to zero.
 				_refCount++;
-				Singleton._OpenItunes2();
+				Singleton._OpenItunes();
 			}
 		}
 
@@ -75,7 +75,7 @@ namespace iSyncrWiFi
                         Logger.Log("Issue closing iTunes connection");
                     }
 					_refCount = 0;
-                    Singleton._Release2();
+                    Singleton._Release();
 				}
 			}
 		}
@@ -156,7 +156,7 @@ namespace iSyncrWiFi
 			}
 		}
 
-		public static void EnsureSongInfo2(SongInfo si)
+		public static void EnsureSongInfo(SongInfo si)
 		{
 			// Takes the lock only when the song info is still missing COM or XML data. A fully
 			// formed instance is returned untouched.
@@ -261,11 +261,11 @@ namespace iSyncrWiFi
 		{
 		}
 		
-		private void _OpenItunes2()
+		private void _OpenItunes()
 		{
 			try
 			{
-				// The COM objects are created once and then reused until _Release2 sets them back
+				// The COM objects are created once and then reused until _Release sets them back
 				// to null.
 				if (_iTunes == null || _mainLibrary == null)
 				{
@@ -279,7 +279,7 @@ namespace iSyncrWiFi
 			}
 		}
 
-		private void _Release2()
+		private void _Release()
 		{
 			if (_iTunes != null && Marshal.IsComObject(_iTunes))
                 Marshal.ReleaseComObject(_iTunes);
@@ -330,7 +330,7 @@ namespace iSyncrWiFi
                                     if (IsPodcastsPlaylist(p.Name) && supportUnplayed)
 									{
                                         // create a new playlist to hold not played podcasts
-										iTunesPlaylist itp2 = new iTunesPlaylist("Unplayed Audio Podcasts", iTunesPlaylistType.UnplayedAudioPodcasts, -1, -1);
+										iTunesPlaylist itp2 = new iTunesPlaylist(SocketServer.UnplayedAudioPodcasts, iTunesPlaylistType.UnplayedAudioPodcasts, -1, -1);
 										rets.Add(itp2);
 									}
 								}
@@ -884,7 +884,7 @@ namespace iSyncrWiFi
 						{
 							// A pulse goes out on the socket before each entry is processed,
 							// during what may be a long run of library calls.
-							sock.SendPulse(2);
+							sock.SendPulse(SafeSocket.KEEP_ALIVE_PULSE);
 						}
 
 						name = n.Attributes["songName"].Value;
@@ -1407,7 +1407,7 @@ namespace iSyncrWiFi
 					{
 						if (sock != null)
 						{
-							sock.SendPulse(2);
+							sock.SendPulse(SafeSocket.KEEP_ALIVE_PULSE);
 						}
 
 						name = n.Attributes["songName"].Value;
@@ -1564,7 +1564,7 @@ namespace iSyncrWiFi
 					{
 						if (sock != null)
 						{
-							sock.SendPulse(2);
+							sock.SendPulse(SafeSocket.KEEP_ALIVE_PULSE);
 						}
 
 						name = n.Attributes["songName"].Value;
@@ -1695,7 +1695,7 @@ namespace iSyncrWiFi
 
             if (sock != null)
             {
-                sock.SendPulse(2);
+                sock.SendPulse(SafeSocket.KEEP_ALIVE_PULSE);
             }
 
 			String name = "";
@@ -1712,7 +1712,7 @@ namespace iSyncrWiFi
 					{
 						if (sock != null)
 						{
-							sock.SendPulse(2);
+							sock.SendPulse(SafeSocket.KEEP_ALIVE_PULSE);
 						}
 
 						String playlistName = n.Attributes["name"].Value;
@@ -1732,7 +1732,7 @@ namespace iSyncrWiFi
 							long identifier = 0;
 							if (sock != null)
 							{
-								sock.SendPulse(2);
+								sock.SendPulse(SafeSocket.KEEP_ALIVE_PULSE);
 							}
 							if (xmlAtt != null) // we do have access to an identifier
 							{
@@ -1766,13 +1766,13 @@ namespace iSyncrWiFi
 								List<IITFileOrCDTrack> t = _FindTrackByName(name, artist, album, false);
 								if (sock != null)
 								{
-									sock.SendPulse(2);
+									sock.SendPulse(SafeSocket.KEEP_ALIVE_PULSE);
 								}
 								foreach (IITFileOrCDTrack track in t)
 								{
 									if (sock != null)
 									{
-										sock.SendPulse(2);
+										sock.SendPulse(SafeSocket.KEEP_ALIVE_PULSE);
 									}
 									songs.Add(track);
 									// Only the first name match is added, so duplicates in the
@@ -1871,7 +1871,7 @@ namespace iSyncrWiFi
 									{
                                         if (sock != null)
                                         {
-                                            sock.SendPulse(2);
+                                            sock.SendPulse(SafeSocket.KEEP_ALIVE_PULSE);
                                         }
                                         
                                         object tag = new object();

@@ -173,7 +173,7 @@ namespace iSyncrWiFi
 
             // Rebuilds the synthetic podcast playlist so it keeps only audio episodes never played
             // or skipped. Its trackCount is then reset to match.
-            var unplayedPlaylist = new iTunesPlaylist("Unplayed Audio Podcasts", iTunesPlaylistType.UnplayedAudioPodcasts,
+            var unplayedPlaylist = new iTunesPlaylist(SocketServer.UnplayedAudioPodcasts, iTunesPlaylistType.UnplayedAudioPodcasts,
                 -1, -1);
             if (_playlists.ContainsKey(unplayedPlaylist))
             {
@@ -421,7 +421,7 @@ namespace iSyncrWiFi
             // replaces it with a filtered copy.
             if (TuneHelper.IsPodcastsPlaylist(name))
             {
-                var unplayedPlaylist = new iTunesPlaylist("Unplayed Audio Podcasts",
+                var unplayedPlaylist = new iTunesPlaylist(SocketServer.UnplayedAudioPodcasts,
                     iTunesPlaylistType.UnplayedAudioPodcasts, -1, playlistMembers.Count);
                 if (!_playlists.ContainsKey(unplayedPlaylist)) _playlists.Add(unplayedPlaylist, playlistMembers);
             }

@@ -100,7 +100,7 @@ namespace iSyncrWiFi
 		#region Private Variables
 
 		private XMLHelper _xmlHelper;
-		private bool _altered2;
+		private bool _altered;
 
 		private bool _loadPlaylistsOnLaunch;
 		private bool _syncAlbumArt;
@@ -235,7 +235,7 @@ namespace iSyncrWiFi
 
 			LoadPlaylistsOnLaunch = _loadPlaylistsOnLaunch;
 
-			// The last assignment; it sets _altered2 only when the stored name differs from the
+			// The last assignment; it sets _altered only when the stored name differs from the
 			// value just read.
 			MusicFolderName = _musicFolderName;
 
@@ -288,7 +288,7 @@ namespace iSyncrWiFi
 						// Only the folder name and DriveID mark the settings as needing a push to
 						// the phone; other changes are saved locally but not pushed by
 						// saveSettings.
-						_altered2 = true;
+						_altered = true;
 						_musicFolderName = value;
 						_xmlHelper.PutSetting(SYNC_FOLDER_NAME, _musicFolderName);
 					}
@@ -499,7 +499,7 @@ namespace iSyncrWiFi
 						int count = 0;
 						foreach (iTunesPlaylist existingPlaylist in value)
 						{
-							iTunesPlaylist val = (iTunesPlaylist)_newPlaylistsToSync[count++];
+							iTunesPlaylist val = _newPlaylistsToSync[count++];
 							if (!existingPlaylist.name.Equals(val.name) || !existingPlaylist.type.Equals(val.type))
 							{
 								equal = false;
@@ -535,7 +535,7 @@ namespace iSyncrWiFi
 						int count = 0;
 						foreach (iTunesPlaylist existingPlaylist in value)
 						{
-							iTunesPlaylist val = (iTunesPlaylist)_newNewPlaylistsToSync[count++];
+							iTunesPlaylist val = _newNewPlaylistsToSync[count++];
 							if (!existingPlaylist.name.Equals(val.name) || !existingPlaylist.type.Equals(val.type))
 							{
 								equal = false;
@@ -867,7 +867,7 @@ namespace iSyncrWiFi
 				{
 					if (_id != value)
 					{
-						_altered2 = true;
+						_altered = true;
 						_id = value;
 						_xmlHelper.PutSetting(DRIVE_ID, _id);
 					}
@@ -885,18 +885,18 @@ namespace iSyncrWiFi
 		/// <param name="storage">The storage to use - to get the phone</param>
 		public void saveSettings(iDeviceStorage storage, string localPath)
 		{
-			// The push and clearing of _altered2 happen under the same lock as the setters, so a
+			// The push and clearing of _altered happen under the same lock as the setters, so a
 			// change made during a save is not lost.
 			lock (this)
 			{
-				if (_altered2)
+				if (_altered)
 				{
 					Logger.Log("Saving Settings");
-					// _altered2 is cleared only when the push succeeded, so a failed push is tried
+					// _altered is cleared only when the push succeeded, so a failed push is tried
 					// again on the next save.
 					if (storage.push(localPath, SETTINGS_PHONE_PATH, true) == (int)tStorageReturnValues.success)
 					{
-						_altered2 = false;
+						_altered = false;
 					}
 				}
 			}

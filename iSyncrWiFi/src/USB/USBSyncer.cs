@@ -172,7 +172,7 @@ namespace iSyncrWiFi.USB
 			string m3uFolder = null;
 			foreach (SongInfo song in songs)
 			{
-				TuneHelper.EnsureSongInfo2(song);
+				TuneHelper.EnsureSongInfo(song);
 				if (!song.isValidFile(_settings.SyncOnlyChecked))
 				{
 					_errors++;
