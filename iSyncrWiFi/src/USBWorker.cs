@@ -133,7 +133,7 @@ namespace iSyncrWiFi
 								_updateDiskSize(message.ui);
 							}
 							break;
-						case tFunctionMessage.SAVE_SETTIGNS:
+						case tFunctionMessage.SAVE_SETTINGS:
 							if (_storage != null && _settings != null)
 							{
 								_settings.saveSettings(_storage, _settingsPath);

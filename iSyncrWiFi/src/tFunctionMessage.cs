@@ -8,7 +8,7 @@ namespace iSyncrWiFi
     {
         public const int UPDATE_DISK_SIZE = 0;
         public const int SYNC_PLAYLISTS = 1;
-        public const int SAVE_SETTIGNS = 2;
+        public const int SAVE_SETTINGS = 2;
         public const int INITIALIZE = 4;
         public const int FINISHED_LOADING_FORM = 5;
         public const int DESTROY = 6;
@@ -30,7 +30,7 @@ namespace iSyncrWiFi
 
         public static tFunctionMessage getSaveSettingsMessage(string deviceName, iUI ui)
         {
-            return new tFunctionMessage { message = SAVE_SETTIGNS, deviceName = deviceName, ui = ui };
+            return new tFunctionMessage { message = SAVE_SETTINGS, deviceName = deviceName, ui = ui };
         }
 
         public static tFunctionMessage getInitMessage(string deviceName, iUI ui)

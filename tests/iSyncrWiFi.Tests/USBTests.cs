@@ -113,15 +113,15 @@ namespace iSyncrWiFi.Tests
 		[Fact]
 		public void AnArrivingPhoneIsListedAndOpened()
 		{
-			Plug("U1 Phone");
-			Assert.True(OnForm(() => _form._deviceChooser.Items.Contains("U1 Phone")));
-			Assert.Equal("U1 Phone", OnForm(() => (string)_form._deviceChooser.SelectedItem));
+			Plug("Arriving Phone");
+			Assert.True(OnForm(() => _form._deviceChooser.Items.Contains("Arriving Phone")));
+			Assert.Equal("Arriving Phone", OnForm(() => (string)_form._deviceChooser.SelectedItem));
 		}
 
 		[Fact]
 		public void OpeningAPhoneReadsItsSettingsAndShowsTheLibrarysLists()
 		{
-			Plug("U2 Phone", staging =>
+			Plug("Settings Phone", staging =>
 			{
 				string local = Path.Combine(staging, "local.xml");
 				var settings = new USBSettings(local);
@@ -142,7 +142,7 @@ namespace iSyncrWiFi.Tests
 		[Fact]
 		public void SyncCopiesTheChosenListsWithArtPlaylistsAndRatingsAndThenNothingMore()
 		{
-			string phone = Plug("U3 Phone");
+			string phone = Plug("Sync Phone");
 			Choose(_form._playlists, "Road Trip");
 			Choose(_form._artists, "Cy Dale");
 			OnForm(() => _form._syncAlbumArt.Checked = true);

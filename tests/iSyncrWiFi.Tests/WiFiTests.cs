@@ -10,7 +10,7 @@ using Xunit;
 namespace iSyncrWiFi.Tests
 {
 	/// <summary>
-	/// The WiFi jobs W1-W8 through SocketListener and SocketServer, with a phone client on
+	/// Every WiFi command through SocketListener and SocketServer, with a phone client on
 	/// 127.0.0.1. One listener and one library serve every test here.
 	/// </summary>
 	public class WiFiTests
