@@ -3,7 +3,7 @@
 set -e
 cd "$(dirname "$0")"
 exe=iSyncrWiFi/bin/Debug/net48/iSyncrWiFi.exe
-if [ ! -f "$exe" ] || [ -n "$(find iSyncrWiFi 003_niSyncrLib stubs -newer "$exe" \( -name '*.cs' -o -name '*.c' -o -name '*.csproj' -o -name '*.config' \) -print -quit)" ]; then
+if [ ! -f "$exe" ] || [ -n "$(find iSyncrWiFi niSyncrLib stubs -newer "$exe" \( -name '*.cs' -o -name '*.c' -o -name '*.csproj' -o -name '*.config' \) -print -quit)" ]; then
   dotnet build iSyncrWiFi/iSyncrWiFi.csproj -nologo -v q
 fi
 export MONO_IOMAP=all
