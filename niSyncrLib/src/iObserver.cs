@@ -1,5 +1,3 @@
-using System.Runtime.InteropServices;
-
 namespace n_iSyncrLib
 {
     /// <summary>
@@ -7,12 +5,9 @@ namespace n_iSyncrLib
     /// </summary>
     public class iObserver
     {
-        [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool pathFound(string path, ulong size)
         {
-            bool result = true;
-
-            return result;
+            return true;
         }
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
 
 using WMDMInterop;
 
@@ -28,7 +26,6 @@ namespace n_iSyncrLib
         /// Removes a file or a folder with all it holds, and drops it and everything below it from
         /// the cache. False when the path is not on the device or the device refuses.
         /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool Delete(string path)
         {
             tWMDMStorage storage = _cache.GetStorage(path);
@@ -63,7 +60,7 @@ namespace n_iSyncrLib
         /// file is replaced when overwrite is set, else the push gives WMDM_FILE_EXISTS_IN_FOLDER.
         /// The device names the file after the local file.
         /// </summary>
-        public int Push(string fromPath, string toPath, [MarshalAs(UnmanagedType.U1)] bool overwrite)
+        public int Push(string fromPath, string toPath, bool overwrite)
         {
             if (_cache.GetStorage(toPath) != null)
             {
@@ -99,7 +96,7 @@ namespace n_iSyncrLib
         /// Copies a device file to a local path; an existing local file is replaced only when
         /// overwrite is set.
         /// </summary>
-        public int Pull(string fromPath, string toPath, [MarshalAs(UnmanagedType.U1)] bool overwrite)
+        public int Pull(string fromPath, string toPath, bool overwrite)
         {
             tWMDMStorage storage = _cache.GetStorage(fromPath);
             if (storage == null || storage.IsFolder())
@@ -138,7 +135,6 @@ namespace n_iSyncrLib
             _enumerateFolder(path, observer);
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         private bool _enumerateFolder(string path, iObserver observer)
         {
             List<tWMDMStorage> children = _cache.GetChildren(path);
@@ -201,14 +197,12 @@ namespace n_iSyncrLib
         /// </summary>
         private void ReleaseDevice()
         {
-            IDisposable current = _device;
-            if (current != null)
+            if (_device != null)
             {
-                current.Dispose();
+                _device.Dispose();
             }
 
             _device = null;
-            return;
         }
 
         /// <summary>
@@ -231,9 +225,9 @@ namespace n_iSyncrLib
                     continue;
                 }
 
-                string text = path + "/" + child.Name;
-                collection.Add(text);
-                CollectChildren(text, collection);
+                string childPath = path + "/" + child.Name;
+                collection.Add(childPath);
+                CollectChildren(childPath, collection);
             }
         }
 
@@ -314,8 +308,8 @@ namespace n_iSyncrLib
                         return;
                     }
 
-                    tWMDMStorage storage2 = enumerator.Current;
-                    tWMDMStorage created = storage2.CreateFolder(folderPath);
+                    tWMDMStorage firstStorage = enumerator.Current;
+                    tWMDMStorage created = firstStorage.CreateFolder(folderPath);
                     if (created != null)
                     {
                         _cache.AddToCache(folderPath, created);
@@ -326,11 +320,11 @@ namespace n_iSyncrLib
                         // When a create fails, Delete runs on the same path and the create is
                         // tried once more. If that also fails, the cache is left unchanged.
                         Delete(folderPath);
-                        tWMDMStorage created2 = storage2.CreateFolder(folderPath);
-                        if (created2 != null)
+                        tWMDMStorage recreated = firstStorage.CreateFolder(folderPath);
+                        if (recreated != null)
                         {
-                            _cache.AddToCache(folderPath, created2);
-                            _cache.AddNewChild("", created2);
+                            _cache.AddToCache(folderPath, recreated);
+                            _cache.AddNewChild("", recreated);
                         }
                     }
 
@@ -343,10 +337,10 @@ namespace n_iSyncrLib
                 else
                 {
                     int lastIndex = folderPath.LastIndexOf("/");
-                    string text = folderPath.Substring(0, lastIndex);
-                    string text2 = folderPath.Substring(lastIndex + 1, folderPath.Length - lastIndex - 1);
-                    toCreate.Push(text2);
-                    _ensureDirectory(text, toCreate);
+                    string parentPath = folderPath.Substring(0, lastIndex);
+                    string name = folderPath.Substring(lastIndex + 1, folderPath.Length - lastIndex - 1);
+                    toCreate.Push(name);
+                    _ensureDirectory(parentPath, toCreate);
                 }
             }
             else
@@ -371,7 +365,6 @@ namespace n_iSyncrLib
         /// <summary>
         /// Answers from the cache only; the device is not queried.
         /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool Exists(string path)
         {
             return _cache.GetStorage(path) != null;
@@ -382,7 +375,6 @@ namespace n_iSyncrLib
             return _device.FreeSpace();
         }
 
-        [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
         {
             if (disposing)
@@ -394,14 +386,11 @@ namespace n_iSyncrLib
                 }
                 finally
                 {
-                    ((IDisposable)_cache).Dispose();
+                    _cache.Dispose();
                 }
             }
-
-            return;
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool HasAlbumArt(string path)
         {
             if (_cache.GetStorage(path) == null)
@@ -416,37 +405,32 @@ namespace n_iSyncrLib
         /// True only when at least one cached child is a folder; a folder holding only files gives
         /// false.
         /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool HasChildren(string path)
         {
-            bool obj = false;
+            bool hasFolder = false;
             if (_cache.GetStorage(path) == null)
             {
-                return obj;
+                return hasFolder;
             }
 
-            string text;
-            text = "/test";
-            _cache.GetStorage(text);
             List<tWMDMStorage> list = _cache.GetChildren(path);
             if (list == null || list.Count <= 0)
             {
-                return obj;
+                return hasFolder;
             }
 
             foreach (tWMDMStorage child in list)
             {
                 if (child.IsFolder())
                 {
-                    obj = true;
+                    hasFolder = true;
                     break;
                 }
             }
 
-            return obj;
+            return hasFolder;
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool Move(string fromPath, string toPath)
         {
             return true;
@@ -461,42 +445,40 @@ namespace n_iSyncrLib
         {
             Dispose(true);
             System.GC.SuppressFinalize(this);
-            return;
         }
 
         /// <summary>
-        /// Returns false (keep) when the lowercased, slash-prefixed folder path is a key in
+        /// Returns false (keep) when the lowercased, slash-prefixed file path is a key in
         /// pathsToKeep, or when the child's name ends with any entry in _specialFilesList.
         /// Otherwise it returns true. Keys must be lowercase with a leading slash to match.
         /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
-        private bool _cleanChildFile(tWMDMStorage child, string folderPath, Dictionary<string, string> pathsToKeep, iObserver observer)
+        private bool _cleanChildFile(tWMDMStorage child, string filePath, Dictionary<string, string> pathsToKeep, iObserver observer)
         {
-            bool obj = true;
-            string text = child.Name;
-            folderPath = folderPath.ToLower();
-            if (!folderPath.StartsWith("/"))
+            bool clean = true;
+            string name = child.Name;
+            filePath = filePath.ToLower();
+            if (!filePath.StartsWith("/"))
             {
-                folderPath = folderPath.Insert(0, "/");
+                filePath = filePath.Insert(0, "/");
             }
 
-            if (pathsToKeep != null && pathsToKeep.ContainsKey(folderPath.ToLower()))
+            if (pathsToKeep != null && pathsToKeep.ContainsKey(filePath))
             {
-                obj = false;
+                clean = false;
             }
             else
             {
-                foreach (string text2 in _specialFilesList)
+                foreach (string suffix in _specialFilesList)
                 {
-                    if (text.EndsWith(text2))
+                    if (name.EndsWith(suffix))
                     {
-                        obj = false;
+                        clean = false;
                         break;
                     }
                 }
             }
 
-            return obj;
+            return clean;
         }
 
         private partial class tCache : IDisposable
@@ -512,28 +494,24 @@ namespace n_iSyncrLib
             private void ClearMaps()
             {
                 _device = null;
-                Dictionary<string, tWMDMStorage> dictionary = _pathStorageMap;
-                if (dictionary != null)
+                if (_pathStorageMap != null)
                 {
-                    dictionary.Clear();
+                    _pathStorageMap.Clear();
                 }
 
                 _pathStorageMap = null;
-                Dictionary<string, List<tWMDMStorage>> dictionary2 = _pathChildrenMap;
-                if (dictionary2 != null)
+                if (_pathChildrenMap != null)
                 {
-                    dictionary2.Clear();
+                    _pathChildrenMap.Clear();
                 }
 
                 _pathChildrenMap = null;
-                Dictionary<string, bool> dictionary3 = _pathScannedMap;
-                if (dictionary3 != null)
+                if (_pathScannedMap != null)
                 {
-                    dictionary3.Clear();
+                    _pathScannedMap.Clear();
                 }
 
                 _pathScannedMap = null;
-                return;
             }
 
             Dictionary<string, List<tWMDMStorage>> _pathChildrenMap;
@@ -544,7 +522,6 @@ namespace n_iSyncrLib
             {
                 Dispose(true);
                 System.GC.SuppressFinalize(this);
-                return;
             }
 
             /// <summary>
@@ -567,8 +544,6 @@ namespace n_iSyncrLib
                 {
                     _pathScannedMap.Remove(path);
                 }
-
-                return;
             }
 
             /// <summary>
@@ -581,8 +556,6 @@ namespace n_iSyncrLib
                 {
                     _pathStorageMap.Add(path, storage);
                 }
-
-                return;
             }
 
             /// <summary>
@@ -600,7 +573,6 @@ namespace n_iSyncrLib
                 List<tWMDMStorage> list = new List<tWMDMStorage>();
                 list.Add(storage);
                 _pathChildrenMap.Add(path, list);
-                return;
             }
 
             /// <summary>
@@ -641,13 +613,13 @@ namespace n_iSyncrLib
             /// </summary>
             public string _buildString(string[] parts, int lastPart)
             {
-                string text = "";
-                for (int num = 0; num < lastPart; num = num + 1)
+                string path = "";
+                for (int i = 0; i < lastPart; i++)
                 {
-                    text = text + "/" + parts[num];
+                    path = path + "/" + parts[i];
                 }
 
-                return text;
+                return path;
             }
 
             protected virtual void Dispose(bool disposing)
@@ -656,8 +628,6 @@ namespace n_iSyncrLib
                 {
                     ClearMaps();
                 }
-
-                return;
             }
 
             /// <summary>

@@ -7,20 +7,18 @@ namespace n_iSyncrLib
 {
     public partial class tWMDMDevice : IDisposable
     {
-        private ValueType mDevicePtr;
+        private IWMDMDevice3 mDevice;
 
         private List<tWMDMStorage> mChildren;
 
-        private IWMDMDevice3 mCastedDevicePtr;
-
         public tWMDMDevice(IWMDMDevice3 device)
         {
-            mCastedDevicePtr = device;
+            mDevice = device;
         }
 
         public string Name
         {
-            get { return mCastedDevicePtr == null ? "" : mCastedDevicePtr.GetName(); }
+            get { return mDevice == null ? "" : mDevice.GetName(); }
         }
 
         /// <summary>
@@ -31,7 +29,7 @@ namespace n_iSyncrLib
             if (mChildren == null)
             {
                 mChildren = new List<tWMDMStorage>();
-                IWMDMEnumStorage storages = mCastedDevicePtr.EnumStorage();
+                IWMDMEnumStorage storages = mDevice.EnumStorage();
                 IWMDMStorage storage;
                 uint fetched;
                 for (storages.Next(out storage, out fetched); fetched > 0; storages.Next(out storage, out fetched))
@@ -71,7 +69,7 @@ namespace n_iSyncrLib
         /// <summary>
         /// Releases the root storages and the device.
         /// </summary>
-        public void te()
+        public void Release()
         {
             if (mChildren != null)
             {
@@ -82,7 +80,7 @@ namespace n_iSyncrLib
             }
 
             mChildren = null;
-            mCastedDevicePtr = null;
+            mDevice = null;
         }
 
         /// <summary>
@@ -92,17 +90,14 @@ namespace n_iSyncrLib
         {
             if (disposing)
             {
-                te();
+                Release();
             }
-
-            return;
         }
 
         public void Dispose()
         {
             Dispose(true);
             System.GC.SuppressFinalize(this);
-            return;
         }
 
         public override string ToString()

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using WMDMInterop;
@@ -9,15 +8,12 @@ namespace n_iSyncrLib
 {
     public partial class tWMDMDeviceManager : IDisposable
     {
-        private ValueType pDeviceManager;
-        private ValueType pCookie;
-        
-        private ValueType pSink;
-        private ValueType pConnectionPoint;
-
         private IWMDeviceManager3 _manager;
-        private IConnectionPoint _connectionPoint;
+        private int? _cookie;
+        
         private IWMDMNotification _sink;
+        private IConnectionPoint _connectionPoint;
+
         private readonly Dictionary<string, string> _names = new Dictionary<string, string>();
 
         /// <summary>
@@ -31,7 +27,7 @@ namespace n_iSyncrLib
             _sink = new tNotificationSink(this);
             int cookie;
             _connectionPoint.Advise(_sink, out cookie);
-            pCookie = cookie;
+            _cookie = cookie;
         }
 
         /// <summary>
@@ -81,14 +77,14 @@ namespace n_iSyncrLib
         /// <summary>
         /// Unregisters the sink and releases the device manager.
         /// </summary>
-        public void tj()
+        public void Release()
         {
-            if (_connectionPoint != null && pCookie != null)
+            if (_connectionPoint != null && _cookie != null)
             {
-                _connectionPoint.Unadvise((int)pCookie);
+                _connectionPoint.Unadvise(_cookie.Value);
             }
 
-            pCookie = null;
+            _cookie = null;
             _connectionPoint = null;
             _sink = null;
             _manager = null;
@@ -128,31 +124,25 @@ namespace n_iSyncrLib
         }
 
         public event EventHandler DeviceConnected;
-        [SpecialName]
-        protected void raise_DeviceConnected(object value0, EventArgs value1)
+        protected void OnDeviceConnected(object sender, EventArgs e)
         {
             // Copying the delegate first keeps an unsubscribe between the null check and the call
             // from leaving it null.
             EventHandler local = DeviceConnected;
             if (local != null)
             {
-                local(value0, value1);
+                local(sender, e);
             }
-
-            return;
         }
 
         public event EventHandler DeviceDisconnected;
-        [SpecialName]
-        protected void raise_DeviceDisconnected(object value0, EventArgs value1)
+        protected void OnDeviceDisconnected(object sender, EventArgs e)
         {
             EventHandler local = DeviceDisconnected;
             if (local != null)
             {
-                local(value0, value1);
+                local(sender, e);
             }
-
-            return;
         }
 
         /// <summary>
@@ -162,17 +152,14 @@ namespace n_iSyncrLib
         {
             if (disposing)
             {
-                tj();
+                Release();
             }
-
-            return;
         }
 
         public void Dispose()
         {
             Dispose(true);
             System.GC.SuppressFinalize(this);
-            return;
         }
 
         /// <summary>
@@ -181,28 +168,22 @@ namespace n_iSyncrLib
         /// </summary>
         internal void RaiseEventDeviceArrival(IntPtr canonicalName)
         {
-            EventHandler local;
-            string text = GetName(canonicalName);
-            local = DeviceConnected;
+            string name = GetName(canonicalName);
+            EventHandler local = DeviceConnected;
             if (local != null)
             {
-                local(text, null);
+                local(name, null);
             }
-
-            return;
         }
 
         internal void RaiseEventDeviceDisconnected(IntPtr canonicalName)
         {
-            EventHandler local;
-            string text = GetName(canonicalName);
-            local = DeviceDisconnected;
+            string name = GetName(canonicalName);
+            EventHandler local = DeviceDisconnected;
             if (local != null)
             {
-                local(text, null);
+                local(name, null);
             }
-
-            return;
         }
     }
 }

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 
 using WMDMInterop;
-
-using n_iSyncrLib;
 
 namespace n_iSyncrLib
 {
@@ -16,7 +13,7 @@ namespace n_iSyncrLib
         /// </summary>
         private string _name;
 
-        private ValueType _storagePtr;
+        private IWMDMStorage _storage;
 
         private bool m_attrsCached;
 
@@ -27,8 +24,6 @@ namespace n_iSyncrLib
         bool m_isFolder;
 
         private List<tWMDMStorage> _children;
-
-        private IWMDMStorage _storage;
 
         public tWMDMStorage(IWMDMStorage storage)
         {
@@ -47,7 +42,6 @@ namespace n_iSyncrLib
             get { return _size; }
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool IsFolder()
         {
             if (!m_attrsCached)
@@ -59,7 +53,6 @@ namespace n_iSyncrLib
             return m_isFolder;
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool HasChildren()
         {
             if (!m_hasChildrenCached)
@@ -141,7 +134,7 @@ namespace n_iSyncrLib
         /// <summary>
         /// Releases the children and the storage.
         /// </summary>
-        public void td()
+        public void Release()
         {
             if (_children != null)
             {
@@ -155,13 +148,14 @@ namespace n_iSyncrLib
             _storage = null;
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool HasAlbumArt()
         {
             return true;
         }
 
-        public string Name => _name; public ulong _size;
+        public string Name => _name;
+
+        private ulong _size;
 
         /// <summary>
         /// Runs the disposing path once, then removes this object from finalization.
@@ -170,7 +164,6 @@ namespace n_iSyncrLib
         {
             Dispose(true);
             System.GC.SuppressFinalize(this);
-            return;
         }
 
         public ValueType GetDate()
@@ -186,10 +179,8 @@ namespace n_iSyncrLib
         {
             if (disposing)
             {
-                td();
+                Release();
             }
-
-            return;
         }
     }
 }
