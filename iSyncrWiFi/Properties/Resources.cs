@@ -3,17 +3,16 @@ using System.Drawing;
 namespace iSyncrWiFi.Properties
 {
 	/// <summary>
-	/// Images embedded in the assembly: bitmap1 is the unselected box of a list item, bitmap2 the
-	/// selected one.
+	/// Images embedded in the assembly: the unselected and the selected box of a list item.
 	/// </summary>
 	internal static class Resources
 	{
-		private static Bitmap _bitmap1;
-		private static Bitmap _bitmap2;
+		private static Bitmap _uncheckedBox;
+		private static Bitmap _checkedBox;
 
-		internal static Bitmap bitmap1 { get { return _bitmap1 ?? (_bitmap1 = _load("bitmap1.png")); } }
+		internal static Bitmap UncheckedBox { get { return _uncheckedBox ?? (_uncheckedBox = _load("UncheckedBox.png")); } }
 
-		internal static Bitmap bitmap2 { get { return _bitmap2 ?? (_bitmap2 = _load("bitmap2.png")); } }
+		internal static Bitmap CheckedBox { get { return _checkedBox ?? (_checkedBox = _load("CheckedBox.png")); } }
 
 		private static Bitmap _load(string name)
 		{

@@ -248,7 +248,7 @@ namespace iSyncrWiFi
                             long releaseDate = _getInt64Attribute(data, MyStrings.ReleaseDateTag);
                             // Flags are stored as 0/1 attributes; only an exact 1 reads back as
                             // true, so a missing or other value counts as false.
-                            RatingInfo ratingInfo = new RatingInfo(rating, skipCount, playCount, lastSkip, lastPlay, isPodcast == 1 ? true : false, dateAdded, filename, id, bookmarkTime, startTime, stopTime, albumRating, volumeAdjustment, isGapless == 1 ? true : false, releaseDate);
+                            RatingInfo ratingInfo = new RatingInfo(rating, skipCount, playCount, lastSkip, lastPlay, isPodcast == 1, dateAdded, filename, id, bookmarkTime, startTime, stopTime, albumRating, volumeAdjustment, isGapless == 1, releaseDate);
                             try
                             {
                                 // A duplicate identifier makes Add throw, and the empty catch

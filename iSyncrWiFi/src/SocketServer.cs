@@ -214,7 +214,7 @@ namespace iSyncrWiFi
                        throw e;
                     }
                 }
-            } while (success == false);
+            } while (!success);
             command = (Commands)_cmdBinary[0];
 
             // Every command but IdentifyHost is accompanied by an encoded length.

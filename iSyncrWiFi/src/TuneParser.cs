@@ -676,7 +676,7 @@ namespace iSyncrWiFi
                             break;
                         case "disabled":
                             // Only an explicit "true" unchecks a song. Every song starts checked.
-                            song.IsChecked = ret == "true" ? false : true;
+                            song.IsChecked = ret != "true";
                             break;
                         case "compilation":
                             song.IsCompilation = ret == "true";

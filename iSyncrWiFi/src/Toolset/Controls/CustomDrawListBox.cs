@@ -35,13 +35,11 @@ namespace Toolset.Controls
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                var img = Resources.bitmap2;
-                e.Graphics.DrawImage(img, new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 17, 17));
+                e.Graphics.DrawImage(Resources.CheckedBox, new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 17, 17));
             }
             else
             {
-                var img = Resources.bitmap1;
-                e.Graphics.DrawImage(img, new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 17, 17));
+                e.Graphics.DrawImage(Resources.UncheckedBox, new Rectangle(e.Bounds.Left + 2, e.Bounds.Top + 2, 17, 17));
             }
 
             string text = item.ToString();
