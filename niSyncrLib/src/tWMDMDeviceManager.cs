@@ -128,20 +128,20 @@ namespace n_iSyncrLib
         {
             // Copying the delegate first keeps an unsubscribe between the null check and the call
             // from leaving it null.
-            EventHandler local = DeviceConnected;
-            if (local != null)
+            EventHandler handler = DeviceConnected;
+            if (handler != null)
             {
-                local(sender, e);
+                handler(sender, e);
             }
         }
 
         public event EventHandler DeviceDisconnected;
         protected void OnDeviceDisconnected(object sender, EventArgs e)
         {
-            EventHandler local = DeviceDisconnected;
-            if (local != null)
+            EventHandler handler = DeviceDisconnected;
+            if (handler != null)
             {
-                local(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -169,20 +169,20 @@ namespace n_iSyncrLib
         internal void RaiseEventDeviceArrival(IntPtr canonicalName)
         {
             string name = GetName(canonicalName);
-            EventHandler local = DeviceConnected;
-            if (local != null)
+            EventHandler handler = DeviceConnected;
+            if (handler != null)
             {
-                local(name, null);
+                handler(name, null);
             }
         }
 
         internal void RaiseEventDeviceDisconnected(IntPtr canonicalName)
         {
             string name = GetName(canonicalName);
-            EventHandler local = DeviceDisconnected;
-            if (local != null)
+            EventHandler handler = DeviceDisconnected;
+            if (handler != null)
             {
-                local(name, null);
+                handler(name, null);
             }
         }
     }
